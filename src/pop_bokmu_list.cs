@@ -228,10 +228,10 @@ namespace dravalio.schoolmaster.month_gongmun
 		{
 			// These paths resolve against the current working directory. Image.FromFile throws if
 			// a file is missing.
-			this.수정ToolStripMenuItem.Image = Image.FromFile(".\\imag\\EditInformationHS");
-			this.삭제ToolStripMenuItem.Image = Image.FromFile(".\\imag\\Remove");
-			this.상세보기ToolStripMenuItem.Image = Image.FromFile(".\\imag\\ActualSizeHS");
-			this.button1.Image = Image.FromFile(".\\imag\\c_fadd");
+			this.수정ToolStripMenuItem.Image = Image.FromFile("./imag/EditInformationHS");
+			this.삭제ToolStripMenuItem.Image = Image.FromFile("./imag/Remove");
+			this.상세보기ToolStripMenuItem.Image = Image.FromFile("./imag/ActualSizeHS");
+			this.button1.Image = Image.FromFile("./imag/c_fadd");
 		}
 
 		private void load_data()

@@ -1,0 +1,99 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using dravalio.schoolmaster.month_gongmun;
+
+public class RequestTests
+{
+    // My request (◑, applicant t01) in week 'week' of the school's store.
+    static string[] Seed(TestRunFolder run, string week, string dead)
+    {
+        string[] jj = { "7", "t01", "홍길동", "자료 제출ロ내용", "t02", "", "2025-12-01", "테스트초", dead, week };
+        Directory.CreateDirectory(Path.Combine(run.Path, "server", "jj"));
+        File.WriteAllText(Path.Combine(run.Path, "server", "jj", "테스트초.txt"), string.Join("ヲ", jj));
+        return jj;
+    }
+
+    static string[][] Store(TestRunFolder run)
+    {
+        return File.ReadAllText(Path.Combine(run.Path, "server", "jj", "테스트초.txt")).Split('ム').Select(r => r.Split('ヲ')).ToArray();
+    }
+
+    static string Dead(string tag)
+    {
+        string[] md = tag.Split('_')[3].Split('.');
+        return "-" + md[0].PadLeft(2, '0') + "-" + md[1].PadLeft(2, '0') + " (";
+    }
+
+    // Dragging my request's row to another day moves its deadline and week in the store.
+    [Fact]
+    public void a_drop_moves_the_deadline_of_my_request()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        string to = null;
+        Ui.Run(() =>
+        {
+            Form1 f = TestRunFolder.Start("3");
+            DataGridView[] days = (DataGridView[])Ui.Get(f, "labelarr_nae");
+            to = days[10].Tag.ToString();
+            Seed(run, days[8].Tag.ToString().Split('_')[1], "2025-12-01 (월)");
+            Ui.Set(f, "headd", "◑");
+            Ui.Set(f, "drag_start_tag", days[8].Tag.ToString());
+            Ui.Set(f, "drag_nae", "◑7コ1コ1");
+            Ui.Call(f, "dataGridView_11_DragDrop", days[10], new DragEventArgs(new DataObject(""), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")));
+            f.Dispose();
+        });
+        string[] rec = Store(run).Single();
+        Assert.Contains(Dead(to), rec[8]);
+        Assert.Equal(to.Split('_')[1], rec[9]);
+    }
+
+    // With Ctrl the shown request is copied under a new number with the new deadline.
+    [Fact]
+    public void a_ctrl_drop_copies_my_request_with_the_new_deadline()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        string to = null;
+        Ui.Run(() =>
+        {
+            Form1 f = TestRunFolder.Start("3");
+            DataGridView[] days = (DataGridView[])Ui.Get(f, "labelarr_nae");
+            to = days[16].Tag.ToString();
+            Seed(run, days[8].Tag.ToString().Split('_')[1], "2025-12-01 (월)");
+            Ui.Call(f, "refresh_all");
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")));
+            Ui.Set(f, "headd", "◑");
+            Ui.Set(f, "drag_nae", "◑7コ1コ1");
+            MethodInfo work = typeof(Form1).GetMethod("do_dragdrop_work", BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new[] { typeof(string), typeof(string), typeof(string), typeof(bool) }, null);
+            Assert.True((bool)work.Invoke(f, new object[] { days[8].Tag.ToString(), to, "◑7コ1コ1", true }));
+            f.Dispose();
+        });
+        string[][] recs = Store(run);
+        Assert.Equal("2025-12-01 (월)", recs[0][8]);
+        Assert.Equal(new[] { "8", "t01" }, recs[1].Take(2));
+        Assert.Contains(Dead(to), recs[1][8]);
+        Assert.Equal(to.Split('_')[1], recs[1][9]);
+    }
+
+    // The state pair: my own request, not mine to answer, to answer, answered.
+    [Fact]
+    public void request_states_for_applicant_and_recipients()
+    {
+        Ui.Run(() =>
+        {
+            Form1 f = new Form1(new[] { "3" });
+            Ui.Set(f, "username_hakban", "t01");
+            System.Func<string, string, string, string> state = (asker, to, done) =>
+                string.Join(",", (string[])Ui.Call(f, "get_smjj_jj", (object)new[] { "1", asker, "", "", to, done }));
+            Assert.Equal("1,1", state("t01", "t02", ""));
+            Assert.Equal("0,0", state("t02", "t03", ""));
+            Assert.Equal("1,0", state("t02", "t03レt01", "t03"));
+            Assert.Equal("2,0", state("t02", "t01", "t01"));
+            f.Dispose();
+        });
+    }
+}
