@@ -1,10 +1,10 @@
 // Stand-in for dravalio.schoolmaster.monthp.Form1, the maker's print library. The real one fills a
 // template of the Hangul word processor, which is not here; this one writes the month as a plain
 // HTML table into the working folder (month_print.html, month_print_se.html) and shows the file's
-// path. "ロ" in a list is a blank cell, "レ" a line break inside a cell.
+// path. "ロ" in a list is a blank cell (a day without a date is left out), "レ" a line break inside a cell.
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
+using System.Security;
 using System.Text;
 using System.Windows.Forms;
 
@@ -21,7 +21,7 @@ namespace dravalio.schoolmaster.monthp
                 rows.Append("<tr><td>" + weektarr[w] + "</td>");
                 for (int i = w * 7; i < w * 7 + 7; i++)
                 {
-                    rows.Append("<td>" + day(dd, ilsu, i) + "<br>" + cell(naep, i) + "</td>");
+                    rows.Append(cell(dd, i) == "" ? "<td></td>" : "<td>" + day(dd, ilsu, i) + "<br>" + cell(naep, i) + "</td>");
                 }
                 rows.Append("</tr>");
             }
@@ -34,6 +34,7 @@ namespace dravalio.schoolmaster.monthp
             StringBuilder rows = new StringBuilder("<tr><th>날짜</th><th>요일</th><th>내용</th></tr>");
             for (int i = 0; i < dd.Count; i++)
             {
+                if (dd[i] == "ロ") continue;
                 rows.Append("<tr><td>" + day(dd, ilsu, i) + "</td><td>" + cell(yuil, i) + "</td><td>" + cell(naep, i) + "</td></tr>");
             }
             write("month_print_se.html", month, rows, bokmuname, headday);
@@ -45,7 +46,7 @@ namespace dravalio.schoolmaster.monthp
             {
                 return "";
             }
-            return WebUtility.HtmlEncode(list[i]).Replace("レ", "<br>");
+            return SecurityElement.Escape(list[i]).Replace("レ", "<br>");
         }
 
         // Sundays, holidays and Saturday-off days (the kinds the calendar marks orange) print red.
@@ -81,7 +82,7 @@ namespace dravalio.schoolmaster.monthp
             string path = Path.GetFullPath(name);
             File.WriteAllText(path, "<html><head><meta charset='utf-8'><title>" + month + " " + title + "</title></head><body><h2>"
                 + month + " " + title + "</h2><table border='1' cellspacing='0'>" + rows + "</table><p>"
-                + WebUtility.HtmlEncode(bokmuname).Replace("\n", "<br>") + "</p></body></html>", Encoding.UTF8);
+                + SecurityElement.Escape(bokmuname).Replace("\n", "<br>") + "</p></body></html>", Encoding.UTF8);
             MessageBox.Show(path + " 에 인쇄용 파일을 저장했습니다.", "인쇄");
         }
     }

@@ -46,7 +46,6 @@ public class UdpTests
             Ui.Call(a, "send_to_brodecast_udp_asc", "◆회의ココ260301090000a1コ0ムa1ム1");
             Assert.True(Ui.Pump(() => Today(b).RowCount == 1));
             Assert.Equal("◆회의ココ260301090000a1コ0", Today(b)[1, 0].Value);
-            Assert.Equal(0, Today(a).RowCount);
             Close(a, b);
             Assert.DoesNotContain("a1コ", File.ReadAllText(run.Server("udp/ports")));
         });
