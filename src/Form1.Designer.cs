@@ -793,6 +793,7 @@ namespace dravalio.schoolmaster.month_gongmun
                 dg.Size = new Size(140, 30);
                 dg.Tag = i.ToString();
                 dg.CellMouseEnter += new DataGridViewCellEventHandler(this.dataGridView_11_CellMouseEnter);
+                dg.MouseEnter += new System.EventHandler(this.dataGridView_11_MouseEnter);
                 dg.MouseLeave += new System.EventHandler(this.dataGridView_11_MouseLeave);
                 dg.MouseUp += new MouseEventHandler(this.dataGridView_11_MouseUp);
                 dg.MouseDown += new MouseEventHandler(this.dataGridView_11_MouseDown);

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace dravalio.schoolmaster.month_gongmun
@@ -46,6 +47,9 @@ namespace dravalio.schoolmaster.month_gongmun
             string nae = gv[1, enter_row].FormattedValue.ToString();
             if (nae != "" && "◆☎★♠".Contains(nae[0].ToString()))
                 return !myschedule_gomgmun_own(nae);
+            // 요청(◑)은 요청자만 (끝 칸 "1": get_smjj_jj 의 내 요청)
+            if (nae != "" && nae[0] == '◑')
+                return !nae.EndsWith("コ1");
 
             return false;
         }
@@ -60,6 +64,12 @@ namespace dravalio.schoolmaster.month_gongmun
                 tableLayoutPanel1.HorizontalScroll.Visible = false;
                 tableLayoutPanel1.AutoScroll = true;
             }
+        }
+
+        // 빈 칸에서 마우스가 나갈 때(dataGridView_11_MouseLeave) 되돌릴 그 칸의 배경색
+        private void dataGridView_11_MouseEnter(object sender, EventArgs e)
+        {
+            gridview_backgroundcolor = ((DataGridView)sender).BackgroundColor;
         }
     }
 }

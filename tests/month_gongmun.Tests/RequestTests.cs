@@ -27,7 +27,8 @@ public class RequestTests
         return "-" + md[0].PadLeft(2, '0') + "-" + md[1].PadLeft(2, '0') + " (";
     }
 
-    // Dragging my request's row to another day moves its deadline and week in the store.
+    // Dragging my request's row to another day moves its deadline and week in the store, and the
+    // row to that day.
     [Fact]
     public void a_drop_moves_the_deadline_of_my_request()
     {
@@ -44,6 +45,7 @@ public class RequestTests
             Ui.Set(f, "drag_nae", "◑7コ1コ1");
             Ui.Call(f, "dataGridView_11_DragDrop", days[10], new DragEventArgs(new DataObject(""), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
             Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")));
+            Assert.Contains(days[10].Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[1].Value == "◑7コ1コ1");
             f.Dispose();
         });
         string[] rec = Store(run).Single();
@@ -95,5 +97,55 @@ public class RequestTests
             Assert.Equal("2,0", state("t02", "t01", "t01"));
             f.Dispose();
         });
+    }
+
+    // My request shows as a ◑ row on its deadline day, and a right click on it opens menu 7.
+    [Fact]
+    public void my_request_shows_at_its_deadline_and_opens_menu_7()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        Ui.Run(() =>
+        {
+            Form1 f = TestRunFolder.Start("3");
+            DataGridView gv = ((DataGridView[])Ui.Get(f, "labelarr_nae"))[10];
+            Seed(run, gv.Tag.ToString().Split('_')[1], (string)Ui.Call(f, "get_jj_dead_yymmdd", gv.Tag.ToString()));
+            Ui.Call(f, "refresh_all");
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")));
+            int row = gv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "◑7コ1コ1").Index;
+            Ui.Call(f, "dataGridView_11_CellMouseEnter", gv, new DataGridViewCellEventArgs(0, row));
+            Ui.Call(f, "dataGridView_11_MouseUp", gv, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Assert.True(((ContextMenuStrip)Ui.Get(f, "contextMenuStrip7")).Visible);
+            f.Dispose();
+        });
+    }
+
+    // Another user's request that I have done shows only with 완료 보기, and a drop leaves it.
+    [Fact]
+    public void anothers_done_request_shows_only_with_done_view_and_does_not_move()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        string before = null;
+        Ui.Run(() =>
+        {
+            Form1 f = TestRunFolder.Start("3");
+            DataGridView[] days = (DataGridView[])Ui.Get(f, "labelarr_nae");
+            string[] jj = Seed(run, days[8].Tag.ToString().Split('_')[1], (string)Ui.Call(f, "get_jj_dead_yymmdd", days[8].Tag.ToString()));
+            jj[1] = "t02"; jj[4] = "t01"; jj[5] = "t01";
+            File.WriteAllText(Path.Combine(run.Path, "server", "jj", "테스트초.txt"), before = string.Join("ヲ", jj));
+            CheckBox done = (CheckBox)Ui.Get(f, "checkBox_done");
+            done.Checked = true;
+            Ui.Call(f, "refresh_all");
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")));
+            Assert.Contains(days[8].Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[1].Value == "◑7コ2コ0");
+            Ui.Set(f, "headd", "◑");
+            Ui.Set(f, "drag_start_tag", days[8].Tag.ToString());
+            Ui.Set(f, "drag_nae", "◑7コ2コ0");
+            Ui.Call(f, "dataGridView_11_DragDrop", days[10], new DragEventArgs(new DataObject(""), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+            done.Checked = false;
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")));
+            Assert.DoesNotContain(days[8].Rows.Cast<DataGridViewRow>(), r => ((string)r.Cells[1].Value).StartsWith("◑"));
+            f.Dispose();
+        });
+        Assert.Equal(before, File.ReadAllText(Path.Combine(run.Path, "server", "jj", "테스트초.txt")));
     }
 }
