@@ -177,6 +177,7 @@ namespace dravalio.schoolmaster.month_gongmun
             mm.G_server = this.g_server;
             if (mm.ShowDialog() == DialogResult.OK)
             {
+                this.gigan = mm.Gigan;
                 if (tt != "공지사항")
                 {
                     List<string> morelist = mm.More_naelist;
@@ -192,6 +193,7 @@ namespace dravalio.schoolmaster.month_gongmun
                 {
                     this.refresh_all();
                 }
+                this.gigan = "";
             }
         }
         /// <summary>

@@ -383,6 +383,9 @@ namespace dravalio.schoolmaster.month_gongmun
                 click_month = edit_mmdd.Split('.')[0];
                 yuil = any_yuil;
                 mdno = int.Parse(sp[4]);
+                // in_dell_nae 는 click_weekt 주의 click_yuilidx 요일에 넣는다
+                click_weekt = sp[1];
+                click_yuilidx = int.Parse(sp[2]);
             }
 
             //팝업 값 넘기기
