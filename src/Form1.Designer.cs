@@ -553,6 +553,7 @@ namespace dravalio.schoolmaster.month_gongmun
             // checkBox_gongji : 일정 관리에서는 알림음, 행사/조회에서는 학교 행사 보기
             // 
             this.checkBox_gongji.AutoSize = true;
+            this.checkBox_gongji.Checked = true;
             this.checkBox_gongji.Location = new System.Drawing.Point(712, 38);
             this.checkBox_gongji.Name = "checkBox_gongji";
             this.checkBox_gongji.TabIndex = 19;
