@@ -323,7 +323,7 @@ namespace dravalio.schoolmaster.month_gongmun
                                             // The hidden state overrides the done state. A hidden
                                             // memo is shown or dropped purely by
                                             // show_hide_gongmun, whatever show_done_gongmun says.
-                                            if (my_donegongmun.Contains(ns1[2]))
+                                            if (my_donegongmun.Contains(ns1[2]) || nn[0] == '0')
                                             {
                                                 stbas = "<숨김>";
                                                 if (show_hide_gongmun)

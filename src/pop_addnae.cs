@@ -7,8 +7,8 @@ namespace dravalio.schoolmaster.month_gongmun
 
 	/// <summary>
 	/// Edits a list of lines: the month's notice when Gongji is set, otherwise new personal
-	/// entries for one day. New lines get Headd in front. On 확인 the lines added go to Innae and
-	/// the lines of Nownae no longer listed go to Outnae.
+	/// entries for one day. New lines get Headd in front (personal ones also the entry fields). On
+	/// 확인 the lines added go to Innae and the lines of Nownae no longer listed go to Outnae.
 	/// </summary>
 	public class pop_addnae : Form
 	{
@@ -175,12 +175,15 @@ namespace dravalio.schoolmaster.month_gongmun
 		{
 			List<string> now = this.get_now_lines();
 			List<string> items = new List<string>();
+			// A personal line goes out as an entry "flag+text コ コ key コ 0": the day cell shows only
+			// entries of 4 fields, field 2 is the entry key (yyMMddHHmmss + user key), field 3 "1" is done.
+			string tail = this.gongji ? "" : "ココ" + DateTime.Now.ToString("yyMMddHHmmss") + inicls.IniControl.getIni(@".\usd.ini", "login", "id") + "コ0";
 			foreach (object o in this.listBox1.Items)
 			{
 				items.Add(o.ToString());
 				if (!now.Contains(o.ToString()))
 				{
-					this.innae.Add(o.ToString());
+					this.innae.Add(o + tail);
 				}
 			}
 			foreach (string s in now)
