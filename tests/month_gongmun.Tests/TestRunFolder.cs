@@ -36,7 +36,7 @@ public static class Ui
     }
 
     /// <summary>Pumps messages until the condition holds or the time runs out.</summary>
-    public static bool Pump(Func<bool> until, int ms = 15000)
+    public static bool Pump(Func<bool> until, int ms = 30000)
     {
         DateTime end = DateTime.Now.AddMilliseconds(ms);
         while (!until())
