@@ -40,9 +40,13 @@ public class StartTests
         {
             Form1 f = TestRunFolder.Start("2");
             rows = Shown((DataGridView[])Ui.Get(f, "labelarr_nae"), amd);
+            ((CheckBox)Ui.Get(f, "checkBox_hideview")).Checked = true;
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")), f.Text);
             f.Close();
         });
         Assert.Contains("▶홍길동(출장:교육청,14:00)", rows);
+        // Closing writes the view settings back.
+        Assert.Contains("show_hide_gongmun=1", File.ReadAllText(Path.Combine(run.Path, "smm.ini")));
     }
 
     // Choosing another month in the combo loads that month's days and its holidays.
