@@ -111,6 +111,9 @@ namespace dravalio.schoolmaster.month_gongmun
                     if (m.Length == 3 && m[1] != userhakban)
                     {
                         this.Invoke(new Action<string, string>(udp_received), m[0], m[2]);
+                        // 다시 읽기(do_working_threadwork)가 label_new 를 숨기므로 끝난 뒤에 켠다
+                        webthread.Join();
+                        this.Invoke(new Action(() => label_new.Visible = true));
                     }
                 }
             }
@@ -132,7 +135,6 @@ namespace dravalio.schoolmaster.month_gongmun
             {
                 add_todaygul(nae, null);
             }
-            label_new.Visible = true;
             if (weektarr.Contains(week))
             {
                 refresh();

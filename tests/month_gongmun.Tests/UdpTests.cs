@@ -1,73 +1,91 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 using dravalio.schoolmaster.month_gongmun;
 
 public class UdpTests
 {
-    // A mode-3 client with its own user: takes a free port from [udp] port, puts it on the
-    // server's list and listens.
-    static Form1 Listener(TestRunFolder run, string user)
-    {
-        Form1 f = new Form1(new[] { "3" });
-        System.IntPtr h = f.Handle;
-        Ui.Set(f, "g_server", "server/");
-        Ui.Set(f, "username_hakban", user);
-        Ui.Set(f, "userhakban", user);
-        Ui.Call(f, "set_myport");
-        Ui.Call(f, "start_thread_uploadportnum");
-        Assert.True(Ui.Pump(() => File.Exists(run.Server("udp/ports")) && File.ReadAllText(run.Server("udp/ports")).Contains(user + "コ")));
-        Ui.Call(f, "start_udp_searve");
-        return f;
-    }
+    static string[] Rows(DataGridView d) => d.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray();
 
-    static DataGridView Today(Form1 f)
-    {
-        return (DataGridView)Ui.Get(f, "dataGridView_today");
-    }
+    static string[] Today(Form1 f) => Rows((DataGridView)Ui.Get(f, "dataGridView_today"));
 
-    static void Close(params Form1[] fs)
+    // Picks today's day cell (and the row of an entry, if given) as the right click on it does,
+    // then runs a menu item, answering its dialog from a timer as DayEntryTests does.
+    static void Menu(Form1 f, string item, string entry, Action<Form> answer)
     {
-        foreach (Form1 f in fs)
+        DataGridView d = ((DataGridView[])Ui.Get(f, "labelarr_nae")).First(x => x.Visible && x.Tag.ToString().Split('_')[3] == DateTime.Today.Month + "." + DateTime.Today.Day);
+        Ui.Set(f, "click_weekt", d.Tag.ToString().Split('_')[1]);
+        Ui.Set(f, "click_yuilidx", int.Parse(d.Tag.ToString().Split('_')[2]));
+        Ui.Set(f, "click_label", d);
+        Ui.Set(f, "clicl_row_idx", Array.IndexOf(Rows(d), entry));
+        bool done = false;
+        Timer t = new Timer { Interval = 200 };
+        t.Tick += (s, e) =>
         {
-            Ui.Call(f, "stop_udp_searve");
-            f.Dispose();
-        }
+            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+            if (!done && top != null && !(top is Form1)) { done = true; top.BeginInvoke(answer, top); }
+        };
+        t.Start();
+        Ui.Call(f, item + "_Click", f, EventArgs.Empty);
+        t.Dispose();
+        Assert.True(done);
     }
 
+    // Two users in mode 3 share smm.ini and server/: a document the first adds for today is in
+    // its own today list at once and within seconds in the second's (label_new shown); deleting
+    // it takes it off the second's list; closing the first takes its port off the server's list.
     [Fact]
-    public void an_edit_sent_by_one_client_shows_in_the_other_clients_today_list()
+    public void a_document_added_and_deleted_by_one_client_reaches_the_others_today_list()
     {
         TestRunFolder run = TestRunFolder.Create();
         Ui.Run(() =>
         {
-            Form1 a = Listener(run, "a1");
-            Form1 b = Listener(run, "b1");
-            Ui.Call(a, "send_to_brodecast_udp_asc", "◆회의ココ260301090000a1コ0ムa1ム1");
-            Assert.True(Ui.Pump(() => Today(b).RowCount == 1));
-            Assert.Equal("◆회의ココ260301090000a1コ0", Today(b)[1, 0].Value);
-            Close(a, b);
-            Assert.DoesNotContain("a1コ", File.ReadAllText(run.Server("udp/ports")));
+            Form1 a = TestRunFolder.Start("3");
+            File.WriteAllText("usd.ini", "[login]\nname=김철수\nid=t02\nayear=2\naban=4\nschool=테스트초\n");
+            Form1 b = TestRunFolder.Start("3");
+            File.Copy(Path.Combine(TestRunFolder.Repo, "data", "usd.ini"), "usd.ini", true);
+            Menu(a, "공문추가ToolStripMenuItem", null, d =>
+            {
+                ((Control)Ui.Get(d, "textBox1")).Text = "학교 계획";
+                ((Control)Ui.Get(d, "textBox2")).Text = "전직원";
+                ((Button)Ui.Get(d, "button1")).PerformClick();
+            });
+            string doc = Today(a).Single(x => x.StartsWith("◆학교 계획コ"));
+            Assert.True(Ui.Pump(() => Today(b).Contains(doc) && !b.Text.Contains("로딩") && ((Label)Ui.Get(b, "label_new")).Visible, 5000));
+
+            Menu(a, "삭제ToolStripMenuItem", doc, d => d.DialogResult = DialogResult.Yes);
+            Assert.True(Ui.Pump(() => !Today(b).Contains(doc), 5000));
+            Assert.Contains("t01コ", File.ReadAllText(run.Server("udp/ports")));
+            a.Close();
+            Assert.DoesNotContain("t01コ", File.ReadAllText(run.Server("udp/ports")));
+            b.Close();
         });
     }
 
-    // A message naming the receiver as sender is its own and ignored; a text already in the
-    // list is taken off (the sender deleted it).
+    // A message naming the receiver's class as sender is its own and ignored; a text already in
+    // the list is taken off (the sender deleted it). Week 0 is never shown, so no reload redoes the list.
     [Fact]
     public void own_messages_are_ignored_and_a_listed_text_is_removed()
     {
-        TestRunFolder run = TestRunFolder.Create();
+        TestRunFolder.Create();
         Ui.Run(() =>
         {
-            Form1 a = Listener(run, "a1");
-            Form1 b = Listener(run, "b1");
-            Ui.Call(a, "send_to_brodecast_udp_asc", "●자기글ムb1ム1");
-            Ui.Call(a, "send_to_brodecast_udp_asc", "●운동회ムa1ム1");
-            Assert.True(Ui.Pump(() => Today(b).RowCount > 0 && "●운동회".Equals(Today(b)[1, Today(b).RowCount - 1].Value)));
-            Assert.Equal(1, Today(b).RowCount);
-            Ui.Call(a, "send_to_brodecast_udp_asc", "●운동회ムa1ム1");
-            Assert.True(Ui.Pump(() => Today(b).RowCount == 0));
-            Close(a, b);
+            Form1 a = TestRunFolder.Start("3");
+            UdpClient u = new UdpClient();
+            Action<string> send = m => u.Send(Encoding.UTF8.GetBytes(m), Encoding.UTF8.GetByteCount(m), "127.0.0.1", (int)Ui.Get(a, "myport"));
+            int n = Today(a).Length;
+            send("●자기글ム3ム0");
+            send("●운동회ム4ム0");
+            Assert.True(Ui.Pump(() => Today(a).Contains("●운동회")));
+            Assert.Equal(n + 1, Today(a).Length);
+            send("●운동회ム4ム0");
+            Assert.True(Ui.Pump(() => Today(a).Length == n));
+            u.Close();
+            a.Close();
         });
     }
 }
