@@ -307,4 +307,80 @@ public class DayEntryTests
         });
         Assert.Equal("ヲヲ" + Duty + "ヲヲヲヲ", File.ReadAllText(run.Server("11")));
     }
+
+    // Mode 3 (head ♠): 공문추가 writes a ◆ document to the week file, not the personal schedule,
+    // shows it in the cell and gives the head back.
+    [Fact]
+    public void document_add_from_my_schedule_mode_goes_to_the_week_file()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        Ui.Run(() =>
+        {
+            Form1 f = Start("3");
+            Day(f, "5.12");
+            Answer(() => Menu(f, "공문추가ToolStripMenuItem"), On<pop_input_gongmun>(d =>
+            {
+                Fill(d, "textBox1", "학교 계획", "textBox2", "홍길동", "textBox3", "본문");
+                Click(d, "button1");
+            }));
+            string doc = File.ReadAllText(run.Server("11")).Split('ヲ')[2];
+            Assert.StartsWith("◆학교 계획コ홍길동コ", doc);
+            Assert.Equal("♠", Ui.Get(f, "headd"));
+            Assert.DoesNotContain((List<string>)Ui.Get(f, "myschedule"), s => s.Contains(doc));
+            Assert.True(Ui.Pump(() => Rows(Day(f, "5.12")).Contains(doc)));
+            f.Close();
+        });
+    }
+
+    // 다른달로보내기 moves the chosen duty from 5.12 (week 11) to the picked 6.2 (week 14).
+    [Fact]
+    public void send_to_another_month_moves_the_entry_to_the_picked_day()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        File.WriteAllText(run.Server("11"), "ヲヲ" + Duty + "ヲヲヲヲ");
+        Ui.Run(() =>
+        {
+            Form1 f = Start("2");
+            Assert.True(Ui.Pump(() => Rows(Day(f, "5.12")).Count == 1));
+            Day(f, "5.12", 0);
+            Answer(() => Menu(f, "다른달로보내기ToolStripMenuItem"), On<Form>(d =>
+            {
+                d.Controls.OfType<DateTimePicker>().Single().Value = new DateTime(2026, 6, 2);
+                ((Button)d.AcceptButton).PerformClick();
+            }));
+            Assert.True(Ui.Pump(() => Rows(Day(f, "5.12")).Count == 0));
+            ((ComboBox)Ui.Get(f, "comboBox1")).SelectedIndex = 3;
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩") && Rows(Day(f, "6.2")).Contains(Duty)));
+            f.Close();
+        });
+        Assert.Equal("ヲヲヲヲヲヲ", File.ReadAllText(run.Server("11")));
+        Assert.Equal("ヲヲ" + Duty + "ヲヲヲヲ", File.ReadAllText(run.Server("14")));
+    }
+
+    // Double-clicking a date: mode 5 only views and refuses; mode 3 adds a personal (♠) entry
+    // whatever head was active, kept in the personal schedule file, not the week file.
+    [Fact]
+    public void double_click_on_a_date_refuses_in_mode_5_and_adds_my_entry_in_mode_3()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        Func<Form1, Label> date = f => ((Label[])Ui.Get(f, "labelarr_mmdd")).First(x => x.Visible && x.Tag.ToString().Split('_')[3] == "5.12");
+        Ui.Run(() =>
+        {
+            Form1 f = Start("5");
+            Answer(() => Ui.Call(f, "label_11_DoubleClick", date(f), EventArgs.Empty), Reply(DialogResult.OK));
+            f.Close();
+
+            f = Start("3");
+            Ui.Set(f, "headd", "◆");
+            Answer(() => Ui.Call(f, "label_11_DoubleClick", date(f), EventArgs.Empty), On<pop_input_gongmun>(d =>
+            {
+                Fill(d, "textBox1", "치과 예약", "textBox2", "홍길동", "textBox3", "");
+                Click(d, "button1");
+            }));
+            Assert.True(Ui.Pump(() => Rows(Day(f, "5.12")).Any(r => r.StartsWith("♠치과 예약コ"))));
+            f.Close();
+        });
+        Assert.False(File.Exists(run.Server("11")));
+        Assert.Contains("♠치과 예약コ", File.ReadAllText(Path.Combine(run.Path, "server", "my", "t01.txt")));
+    }
 }
