@@ -237,18 +237,44 @@ namespace dravalio.schoolmaster.month_gongmun
 		private void add_file(string path)
 		{
 			this.num++;
-			string text = string.Concat(new string[]
-			{
-				DateTime.Now.ToString("yyMMddHHmmss"),
-				this.userkey,
-				"_",
-				this.num.ToString(),
-				System.IO.Path.GetExtension(path)
-			});
+			string text = pop_input_gongmun.queue_upload(path, this.userkey, this.num, this.upload_files);
 			this.files.Add(System.IO.Path.GetFileName(path) + "コ" + text);
 			this.listBox1.Items.Add(System.IO.Path.GetFileName(path));
-			this.upload_files.Add(path + "コ" + text);
+		}
+
+		/// <summary>
+		/// Queues a local file for upload as "local コ web" under a new web name (time + user key +
+		/// "_n" + extension) and returns the web name. Both document dialogs use it.
+		/// </summary>
+		internal static string queue_upload(string path, string userkey, int num, List<string> upload_files)
+		{
+			string text = DateTime.Now.ToString("yyMMddHHmmss") + userkey + "_" + num.ToString() + System.IO.Path.GetExtension(path);
+			upload_files.Add(path + "コ" + text);
 			pop_input_gongmun.sent_files.Add(path + "コ" + text);
+			return text;
+		}
+
+		/// <summary>
+		/// Takes an attachment off (web = "コ" + web name): a file added in this dialog is only
+		/// dropped from the upload; an earlier one is deleted on the server and, if still waiting
+		/// for upload, named in dell_files_list.
+		/// </summary>
+		internal static void unqueue_file(string web, List<string> upload_files, List<string> dell_files, List<string> dell_files_list)
+		{
+			int num = upload_files.FindIndex((string x) => x.EndsWith(web));
+			if (num != -1)
+			{
+				upload_files.RemoveAt(num);
+			}
+			else
+			{
+				dell_files.Add(web.Substring(1));
+				num = pop_input_gongmun.sent_files.FindIndex((string x) => x.EndsWith(web));
+				if (num != -1)
+				{
+					dell_files_list.Add(pop_input_gongmun.sent_files[num]);
+				}
+			}
 		}
 
 		private void button4_Click(object sender, EventArgs e)
@@ -262,22 +288,7 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				'コ'
 			})[1];
-			// A file added in this dialog is only dropped from the upload; an earlier one is
-			// deleted on the server and, if still waiting for upload, named in Dell_files_list.
-			int num = this.upload_files.FindIndex((string x) => x.EndsWith(web));
-			if (num != -1)
-			{
-				this.upload_files.RemoveAt(num);
-			}
-			else
-			{
-				this.dell_files.Add(web.Substring(1));
-				num = pop_input_gongmun.sent_files.FindIndex((string x) => x.EndsWith(web));
-				if (num != -1)
-				{
-					this.dell_files_list.Add(pop_input_gongmun.sent_files[num]);
-				}
-			}
+			pop_input_gongmun.unqueue_file(web, this.upload_files, this.dell_files, this.dell_files_list);
 			this.files.RemoveAt(selectedIndex);
 			this.listBox1.Items.RemoveAt(selectedIndex);
 		}

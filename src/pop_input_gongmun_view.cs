@@ -291,20 +291,11 @@ namespace dravalio.schoolmaster.month_gongmun
 		private void add_file(string path)
 		{
 			this.num++;
-			string text = string.Concat(new string[]
-			{
-				DateTime.Now.ToString("yyMMddHHmmss"),
-				this.userkey,
-				"_",
-				this.num.ToString(),
-				System.IO.Path.GetExtension(path)
-			});
+			string text = pop_input_gongmun.queue_upload(path, this.userkey, this.num, this.upload_files);
 			string item = System.IO.Path.GetFileName(path) + "コ" + text;
 			this.others.Add(item);
 			this.files.Add(item);
 			this.listBox1.Items.Add(System.IO.Path.GetFileName(path));
-			this.upload_files.Add(path + "コ" + text);
-			pop_input_gongmun.sent_files.Add(path + "コ" + text);
 			this.files_changed = true;
 		}
 
@@ -328,20 +319,7 @@ namespace dravalio.schoolmaster.month_gongmun
 				form.Dispose();
 				return;
 			}
-			int num = this.upload_files.FindIndex((string x) => x.EndsWith(web));
-			if (num != -1)
-			{
-				this.upload_files.RemoveAt(num);
-			}
-			else
-			{
-				this.dell_files.Add(web.Substring(1));
-				num = pop_input_gongmun.sent_files.FindIndex((string x) => x.EndsWith(web));
-				if (num != -1)
-				{
-					this.dell_files_list.Add(pop_input_gongmun.sent_files[num]);
-				}
-			}
+			pop_input_gongmun.unqueue_file(web, this.upload_files, this.dell_files, this.dell_files_list);
 			this.others.Remove(text);
 			this.files.RemoveAt(selectedIndex);
 			this.listBox1.Items.RemoveAt(selectedIndex);
