@@ -47,9 +47,6 @@ namespace dravalio.schoolmaster.month_gongmun
             string nae = gv[1, enter_row].FormattedValue.ToString();
             if (nae != "" && "◆☎★♠".Contains(nae[0].ToString()))
                 return !myschedule_gomgmun_own(nae);
-            // 요청(◑)은 요청자만 (끝 칸 "1": get_smjj_jj 의 내 요청)
-            if (nae != "" && nae[0] == '◑')
-                return !nae.EndsWith("コ1");
 
             return false;
         }

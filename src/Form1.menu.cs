@@ -43,30 +43,17 @@ namespace dravalio.schoolmaster.month_gongmun
 
         private void 보기ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            direct_add_gongmun_rowhead(2);
+            direct_add_gongmun(click_label, 2);
         }
 
         private void 수정ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            direct_add_gongmun_rowhead(3);
+            direct_add_gongmun(click_label, 3);
         }
 
         private void 삭제ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            direct_add_gongmun_rowhead(4);
-        }
-
-        // 일정 관리(♠)에서 고른 줄이 공문(◆)·복무(▶) 등이면 그 머리로 연다: 목록 창은 줄을 제 headd 로 다시 만들므로
-        // ♠ 로 열면 보기만 해도 공문이 내 일정(♠)으로 복사된다
-        private void direct_add_gongmun_rowhead(int jj)
-        {
-            string headd_now = headd;
-            if (mymode && clicl_row_idx != -1 && click_label.RowCount > clicl_row_idx)
-            {
-                headd = click_label[1, clicl_row_idx].FormattedValue.ToString().Substring(0, 1);
-            }
-            direct_add_gongmun(click_label, jj);
-            headd = headd_now;
+            direct_add_gongmun(click_label, 4);
         }
 
         // 어느 화면에서든 그날에 공문(◆)을 더한다

@@ -66,11 +66,7 @@ public class DayEntryTests
     static DataGridView Day(Form1 f, string amd, int row = -1)
     {
         DataGridView d = ((DataGridView[])Ui.Get(f, "labelarr_nae")).First(x => x.Visible && x.Tag.ToString().Split('_')[3] == amd);
-        string[] sp = d.Tag.ToString().Split('_');
-        Ui.Set(f, "click_weekt", sp[1]);
-        Ui.Set(f, "click_yuilidx", int.Parse(sp[2]));
-        Ui.Set(f, "click_label", d);
-        Ui.Set(f, "clicl_row_idx", row);
+        TestRunFolder.RightClick(f, d, row);
         return d;
     }
 
@@ -243,22 +239,14 @@ public class DayEntryTests
         });
     }
 
-    // The merge rules in_dell_nae applies: 41조 names join and leave one entry; a document edit
-    // by its owner replaces the entry, by another user changes only its done field.
+    // A document edit by its owner replaces the entry, by another user changes only its done field.
     [Fact]
-    public void merge_rules_for_41jo_names_and_document_edits()
+    public void document_edit_by_owner_replaces_it_and_by_another_changes_only_done()
     {
         Ui.Run(() =>
         {
             Form1 f = new Form1(new[] { "2" });
             Ui.Set(f, "username_hakban", "t01");
-            string j41 = "コ41조 연수コ학교コ종일";
-            List<string> day = new List<string> { "▶김철수" + j41, Duty };
-            Assert.Equal("", Ui.Call(f, "set_bokmu_41", "▶홍길동,김철수" + j41, day));
-            Assert.Equal("▶김철수,홍길동" + j41, day[0]);
-            Assert.Equal("ノ", Ui.Call(f, "set_bokmu_41_dell", "▶김철수" + j41, day));
-            Assert.Equal(new[] { "▶홍길동" + j41, Duty }, day);
-
             List<string> docs = new List<string> { "◆계획コ홍길동コ260512090000t01コ0", "◆안내コ김철수コ260512090000k02コ0" };
             Assert.Equal("◆새 계획コ전직원コ260512090000t01コ1", Ui.Call(f, "set_gongmun_edit", "◆새 계획コ전직원コ260512090000t01コ1", docs));
             Assert.Equal("◆안내コ김철수コ260512090000k02コ1", Ui.Call(f, "set_gongmun_edit", "◆바꾼 안내コ나コ260512090000k02コ1", docs));

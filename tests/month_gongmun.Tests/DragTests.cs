@@ -121,11 +121,10 @@ public class DragTests
     }
 
     // Pressing and moving the mouse on a row starts no drag in mode 5 (view only) nor on another
-    // user's document or request in mode 3.
+    // user's document in mode 3.
     [Theory]
     [InlineData("5", "◆회의 자료コ전직원コ251201090000t01コ0", true)]
     [InlineData("3", "◆회의 자료コ전직원コ251201090000t02コ0", false)]
-    [InlineData("3", "◑7コ1コ0", true)]
     public void no_drag_starts_in_view_mode_or_on_anothers_document(string mode, string doc, bool armed)
     {
         TestRunFolder.Create();

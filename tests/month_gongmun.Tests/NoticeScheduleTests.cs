@@ -30,8 +30,7 @@ public class NoticeScheduleTests
     static DataGridView Pick(Form1 f, string amd, int row)
     {
         DataGridView d = ((DataGridView[])Ui.Get(f, "labelarr_nae")).First(x => x.Visible && x.Tag.ToString().Split('_')[3] == amd);
-        string[] sp = d.Tag.ToString().Split('_');
-        Ui.Set(f, "click_label", d); Ui.Set(f, "click_weekt", sp[1]); Ui.Set(f, "click_yuilidx", int.Parse(sp[2])); Ui.Set(f, "clicl_row_idx", row);
+        TestRunFolder.RightClick(f, d, row);
         return d;
     }
 

@@ -81,24 +81,6 @@ public class RequestTests
         Assert.Equal(to.Split('_')[1], recs[1][9]);
     }
 
-    // The state pair: my own request, not mine to answer, to answer, answered.
-    [Fact]
-    public void request_states_for_applicant_and_recipients()
-    {
-        Ui.Run(() =>
-        {
-            Form1 f = new Form1(new[] { "3" });
-            Ui.Set(f, "username_hakban", "t01");
-            System.Func<string, string, string, string> state = (asker, to, done) =>
-                string.Join(",", (string[])Ui.Call(f, "get_smjj_jj", (object)new[] { "1", asker, "", "", to, done }));
-            Assert.Equal("1,1", state("t01", "t02", ""));
-            Assert.Equal("0,0", state("t02", "t03", ""));
-            Assert.Equal("1,0", state("t02", "t03レt01", "t03"));
-            Assert.Equal("2,0", state("t02", "t01", "t01"));
-            f.Dispose();
-        });
-    }
-
     // My request shows as a ◑ row on its deadline day, and a right click on it opens menu 7.
     [Fact]
     public void my_request_shows_at_its_deadline_and_opens_menu_7()

@@ -55,7 +55,7 @@ public class StartTests
     {
         TestRunFolder.Create();
         string[] rows = null;
-        string year = null;
+        string year = null, month = null;
         Ui.Run(() =>
         {
             Form1 f = TestRunFolder.Start("2");
@@ -65,9 +65,10 @@ public class StartTests
             DataGridView[] days = (DataGridView[])Ui.Get(f, "labelarr_nae");
             rows = Shown(days, months.Text == "5월" ? "5.5" : "1.1");
             year = ((Label)Ui.Get(f, "label_year")).Text;
+            month = months.Text;
             f.Close();
         });
         Assert.Contains(rows, r => r == "♥어린이날" || r == "♥신정");
-        Assert.Contains(year, new[] { "2026년", "2027년" });
+        Assert.Equal(month == "1월" || month == "2월" ? "2027년" : "2026년", year);
     }
 }

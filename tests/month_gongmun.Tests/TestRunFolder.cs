@@ -122,6 +122,15 @@ public class TestRunFolder
         return System.IO.Path.Combine(Path, "server", name + ".txt");
     }
 
+    /// <summary>Right-clicks a day cell on one of its rows (-1: none) as a user does: the row is hovered first.</summary>
+    public static void RightClick(Form1 f, DataGridView d, int row)
+    {
+        d.ClearSelection();
+        if (row >= 0) Ui.Call(f, "dataGridView_11_CellMouseEnter", d, new DataGridViewCellEventArgs(0, row));
+        Ui.Call(f, "dataGridView_11_MouseUp", d, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+        ((ContextMenuStrip)Ui.Get(f, "contextMenuStrip3")).Close();
+    }
+
     /// <summary>Starts Form1 in a mode as Program does and waits until the month has loaded.</summary>
     public static Form1 Start(string mode)
     {

@@ -18,10 +18,7 @@ public class UdpTests
     static void Menu(Form1 f, string item, string entry, Action<Form> answer)
     {
         DataGridView d = ((DataGridView[])Ui.Get(f, "labelarr_nae")).First(x => x.Visible && x.Tag.ToString().Split('_')[3] == DateTime.Today.Month + "." + DateTime.Today.Day);
-        Ui.Set(f, "click_weekt", d.Tag.ToString().Split('_')[1]);
-        Ui.Set(f, "click_yuilidx", int.Parse(d.Tag.ToString().Split('_')[2]));
-        Ui.Set(f, "click_label", d);
-        Ui.Set(f, "clicl_row_idx", Array.IndexOf(Rows(d), entry));
+        TestRunFolder.RightClick(f, d, Array.IndexOf(Rows(d), entry));
         bool done = false;
         Timer t = new Timer { Interval = 200 };
         t.Tick += (s, e) =>
