@@ -50,6 +50,13 @@ namespace dravalio.schoolmaster.month_gongmun
             load_regi();
             if (anyok)
             {
+                // 검색창 호출 : 일정 모드는 내 일정만 읽어 둔다 (닫을 때 바뀐 것만 올린다)
+                if (mymode)
+                {
+                    dravalio.web_hamsu.Form1 f = new dravalio.web_hamsu.Form1(1);
+                    set_myschedule_from_web(f.read_web_textfile_nae(g_server_my));
+                    f.Dispose();
+                }
                 stok = true;
                 return;
             }
@@ -215,11 +222,15 @@ namespace dravalio.schoolmaster.month_gongmun
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            save_regi();
-            save_ini();
-            save_myschedule_option_ini();
-            save_gonggi_today_unvisual_list();
-            set_myview_by_statelabel(true);
+            // 검색창 호출(anyok)은 읽지 않은 설정을 쓰지 않는다 : 바뀐 내 일정만 올린다
+            if (!anyok)
+            {
+                save_regi();
+                save_ini();
+                save_myschedule_option_ini();
+                save_gonggi_today_unvisual_list();
+                set_myview_by_statelabel(true);
+            }
             upload_myschedule_all();
 
             if (joungryu =="3")
@@ -866,42 +877,7 @@ namespace dravalio.schoolmaster.month_gongmun
 
             if (mymode && !myschedule_loaded)
             {
-                string[] mya = arr[arr.Length - 1].Split('ム');
-                string[] myb = mya[0].Split('ヲ');
-                if (myb.Length > 1)
-                {
-                    foreach(string mnf in myb)
-                    {
-                        myschedule.Add(mnf);
-                    }
-                }
-                else
-                {
-                    for (int ij11 = 0; ij11 < 367; ij11++)
-                    {
-                        myschedule.Add("");
-                    }
-                }
-
-                if (mya.Length >= 2)
-                {
-                    string[] myc = mya[1].Split('レ');
-                    foreach(string mnf in myc)
-                    {
-                        my_donegongmun.Add(mnf);
-                    }
-                }
-                if (mya.Length >= 3)
-                {
-                    string[] myd = mya[2].Split('レ');
-                    foreach (string mnf in myd)
-                    {
-                        my_donegongmun_ok.Add(mnf);
-                    }
-                }
-
-
-                myschedule_loaded = true;
+                set_myschedule_from_web(arr[arr.Length - 1]);
             }
 
 

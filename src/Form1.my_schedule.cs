@@ -424,9 +424,9 @@ namespace dravalio.schoolmaster.month_gongmun
 
                         //클라이언트의 현재 오늘일정에 실시간 반영해주기
                         bool three_plus_four = false;
-                        // Unlike direct_add_gongmun, the filter is checked on addnae[0] before the
-                        // mode is known. That index must exist even in delete mode.
-                        if (sand_filter_today(addnae[0]) == true)
+                        // The filter is checked on the new line, or on delete (no new line) on the
+                        // old text, as direct_add_gongmun does.
+                        if (sand_filter_today(joungryu == 4 ? nownae : addnae[0]) == true)
                         {
                             if (joungryu == 1)//추가
                             {
@@ -1080,6 +1080,45 @@ namespace dravalio.schoolmaster.month_gongmun
             }
             st = st.Trim('レ');
             myschedule[idx] = st;
+        }
+
+        // 내 일정 파일(g_server_my)의 내용 : 날 칸들 ヲ, ム 숨긴 키 レ, ム 완료한 키 レ (upload_myschedule_all 의 반대)
+        private void set_myschedule_from_web(string nae)
+        {
+            string[] mya = nae.Split('ム');
+            string[] myb = mya[0].Split('ヲ');
+            if (myb.Length > 1)
+            {
+                foreach(string mnf in myb)
+                {
+                    myschedule.Add(mnf);
+                }
+            }
+            else
+            {
+                for (int ij11 = 0; ij11 < 367; ij11++)
+                {
+                    myschedule.Add("");
+                }
+            }
+
+            if (mya.Length >= 2)
+            {
+                string[] myc = mya[1].Split('レ');
+                foreach(string mnf in myc)
+                {
+                    my_donegongmun.Add(mnf);
+                }
+            }
+            if (mya.Length >= 3)
+            {
+                string[] myd = mya[2].Split('レ');
+                foreach (string mnf in myd)
+                {
+                    my_donegongmun_ok.Add(mnf);
+                }
+            }
+            myschedule_loaded = true;
         }
 
         //나의 일정 웹서버 올리기

@@ -565,8 +565,9 @@ namespace dravalio.schoolmaster.month_gongmun
 
 		/// <summary>
 		/// Rebuilds every grid row as a record string and diffs it against the records in nownae.
-		/// New or changed records go to innae; original records that no row reproduces any more go
-		/// to outnae; unchanged records go to neither. For example, if nownae holds "▶AコBコCコD" and
+		/// New or changed records go to innae; original records of the kinds the grid shows that no
+		/// row reproduces any more go to outnae (the day's other kinds stay); unchanged records go
+		/// to neither. For example, if nownae holds "▶AコBコCコD" and
 		/// that row is edited to "▶AコBコEコD", the new string goes to innae and the old one to
 		/// outnae. Both lists are appended to, never cleared.
 		/// </summary>
@@ -637,9 +638,10 @@ namespace dravalio.schoolmaster.month_gongmun
 				{
 				}
 			}
+			string kinds = this.headd == "▶" ? "▶" : ("◆☎★♠".Contains(this.headd) ? "◆☎★♠" : "");
 			foreach (string current in list)
 			{
-				if (!list2.Contains(current))
+				if (!list2.Contains(current) && (current == "" || kinds.IndexOf(current[0]) != -1))
 				{
 					this.outnae.Add(current);
 				}

@@ -121,7 +121,7 @@ namespace dravalio.schoolmaster.month_gongmun
 		{
 			if (this.textBox1.Text.Trim() == "" || this.comboBox1.Text.Trim() == "")
 			{
-				kjuclass.Form1 form = new kjuclass.Form1(1, true, "이름과 종류를 입력하세요.", "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center);
+				kjuclass.Form1 form = new kjuclass.Form1(1, true, "이름과 종류를 입력하세요.", "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center) { kju_Parent_location = this.Location, kju_Parent_size = this.Size };
 				form.ShowDialog();
 				form.Dispose();
 				return;

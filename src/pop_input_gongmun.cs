@@ -178,6 +178,8 @@ namespace dravalio.schoolmaster.month_gongmun
 			this.textBox1.Text = array[0].Substring(1);
 			this.textBox2.Text = array[1];
 			this.key = array[2];
+			// Another user's document: only its done field is theirs to change.
+			this.textBox1.ReadOnly = this.textBox2.ReadOnly = this.textBox3.ReadOnly = this.key.Substring(12) != this.userkey;
 			this.checkBox1.Checked = (array[3] == "1");
 			// "#0" (no detail yet) and "ロ" have no 'ヲ' and leave the detail empty.
 			string[] array2 = this.come_naemore.Split(new char[]
@@ -297,7 +299,7 @@ namespace dravalio.schoolmaster.month_gongmun
 		{
 			if (this.textBox1.Text.Trim() == "")
 			{
-				kjuclass.Form1 form = new kjuclass.Form1(1, true, "제목을 입력하세요.", "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center);
+				kjuclass.Form1 form = new kjuclass.Form1(1, true, "제목을 입력하세요.", "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center) { kju_Parent_location = this.Location, kju_Parent_size = this.Size };
 				form.ShowDialog();
 				form.Dispose();
 				return;

@@ -314,7 +314,7 @@ namespace dravalio.schoolmaster.month_gongmun
 			// Only attachments this user added (web name = time + user key + "_n") can be removed.
 			if (!this.others.Contains(text) || !web.Substring(13).StartsWith(this.userkey + "_"))
 			{
-				kjuclass.Form1 form = new kjuclass.Form1(1, true, "내가 첨부한 파일만 삭제할 수 있습니다.", "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center);
+				kjuclass.Form1 form = new kjuclass.Form1(1, true, "내가 첨부한 파일만 삭제할 수 있습니다.", "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center) { kju_Parent_location = this.Location, kju_Parent_size = this.Size };
 				form.ShowDialog();
 				form.Dispose();
 				return;

@@ -98,6 +98,26 @@ public class DayEntryTests
         Assert.Equal("ヲヲ" + Duty + "ヲヲヲヲ", File.ReadAllText(run.Server("11")));
     }
 
+    // Mode 2: a duty added through 복무사항추가및수정 leaves the day's document (not listed) in place.
+    [Fact]
+    public void the_duty_list_keeps_the_days_document()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        string doc = "◆회의 자료コ김철수コ260512090000k02コ0";
+        File.WriteAllText(run.Server("11"), "ヲヲ" + doc + "ヲヲヲヲ");
+        Ui.Run(() =>
+        {
+            Form1 f = Start("2");
+            Day(f, "5.12");
+            Answer(() => Menu(f, "복무사항추가및수정ToolStripMenuItem"),
+                On<pop_bokmu_list>(d => Click(d, "button1")),
+                TypeDuty("출장"),
+                On<pop_bokmu_list>(d => Click(d, "button2")));
+            f.Close();
+        });
+        Assert.Equal("ヲヲ" + doc + "レ" + Duty + "ヲヲヲヲ", File.ReadAllText(run.Server("11")));
+    }
+
     // Mode 2 menu items: a second 41조 duty joins the names of the first; 수정 and 삭제 change
     // only the chosen entry.
     [Fact]
@@ -296,7 +316,7 @@ public class DayEntryTests
             Form1 f = new Form1(new[] { "2" });
             f.anyok = true;
             f.Show();
-            f.any_tag = "9_11_2_5.12_73";
+            f.any_tag = "16_11_2_5.12_73";
             f.any_yuil = "화";
             f.any_mdno = "73";
             bool ok = false;
@@ -306,6 +326,29 @@ public class DayEntryTests
             f.Close();
         });
         Assert.Equal("ヲヲ" + Duty + "ヲヲヲヲ", File.ReadAllText(run.Server("11")));
+    }
+
+    // The search window's delete (kind 4) takes the named entry out of the day and returns true.
+    [Fact]
+    public void search_window_caller_deletes_through_direct_add_gongmun_any()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        File.WriteAllText(run.Server("11"), "ヲヲ" + Duty + "ヲヲヲヲ");
+        Ui.Run(() =>
+        {
+            Form1 f = new Form1(new[] { "2" });
+            f.anyok = true;
+            f.Show();
+            f.any_tag = "16_11_2_5.12_73";
+            f.any_yuil = "화";
+            f.any_mdno = "73";
+            f.any_nae = Duty;
+            bool ok = false;
+            Answer(() => ok = f.direct_add_gongmun_any(null, 4), Reply(DialogResult.Yes));
+            Assert.True(ok);
+            f.Close();
+        });
+        Assert.Equal("ヲヲヲヲヲヲ", File.ReadAllText(run.Server("11")));
     }
 
     // Mode 3 (head ♠): 공문추가 writes a ◆ document to the week file, not the personal schedule,
