@@ -12,9 +12,9 @@ namespace dravalio.schoolmaster.month_gongmun
         private void drag_start(DataGridView gv)
         {
             dn = false;
+            mdown = false;  // 먼저 끈다: Mono는 끄는 중에도 MouseMove를 보내, 켜져 있으면 드래그가 겹쳐 시작되고 첫 놓기가 없어진다
             gv.DoDragDrop(drag_nae, DragDropEffects.Move | DragDropEffects.Copy);
             dn = true;
-            mdown = false;
             this.Cursor = Cursors.Default;
         }
 
