@@ -301,6 +301,7 @@ namespace dravalio.schoolmaster.month_gongmun
             this.dataGridView_gongji.ScrollBars = System.Windows.Forms.ScrollBars.None;
             this.dataGridView_gongji.Size = new System.Drawing.Size(286, 30);
             this.dataGridView_gongji.TabIndex = 4;
+            this.dataGridView_gongji.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_today_CellDoubleClick);
             // 
             // dataGridViewTextBoxColumn1
             // 
@@ -337,6 +338,7 @@ namespace dravalio.schoolmaster.month_gongmun
             this.dataGridView_today.ScrollBars = System.Windows.Forms.ScrollBars.None;
             this.dataGridView_today.Size = new System.Drawing.Size(286, 30);
             this.dataGridView_today.TabIndex = 5;
+            this.dataGridView_today.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView_today_CellDoubleClick);
             // 
             // dataGridViewTextBoxColumn3
             // 

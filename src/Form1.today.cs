@@ -13,14 +13,16 @@ namespace dravalio.schoolmaster.month_gongmun
         private void load_gongi_today_to_gridview(string yyyymmdd, bool reload)
         {
             string amd = int.Parse(yyyymmdd.Substring(4, 2)) + "." + int.Parse(yyyymmdd.Substring(6, 2));
-            dataGridView_gongji.Rows.Clear();
             int idx = month_mmdd.IndexOf(amd);
-            if (idx != -1)
+            // 보이는 달에 그 날이 없으면 두 목록을 그대로 둔다
+            if (idx == -1)
             {
-                for (int r = 0; r < labelarr_nae[idx].RowCount; r++)
-                {
-                    add_today_row(dataGridView_gongji, labelarr_nae[idx][0, r].FormattedValue.ToString(), labelarr_nae[idx][1, r].FormattedValue.ToString());
-                }
+                return;
+            }
+            dataGridView_gongji.Rows.Clear();
+            for (int r = 0; r < labelarr_nae[idx].RowCount; r++)
+            {
+                add_today_row(dataGridView_gongji, labelarr_nae[idx][0, r].FormattedValue.ToString(), labelarr_nae[idx][1, r].FormattedValue.ToString());
             }
 
             if (!reload)
@@ -51,6 +53,18 @@ namespace dravalio.schoolmaster.month_gongmun
                 shown = "<숨김>" + shown;
             }
             dg.Rows.Add(new object[] { shown, nae });
+        }
+
+        // 오늘 창의 글을 두 번 누르면 숨기고, 숨긴 글이면 다시 보인다
+        private void dataGridView_today_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            string nae = ((DataGridView)sender)[1, e.RowIndex].FormattedValue.ToString();
+            if (!gonggi_today_unvisual.Remove(nae))
+            {
+                gonggi_today_unvisual.Add(nae);
+            }
+            refresh_all();
         }
 
         private void load_gonggi_today_unvisual_list()

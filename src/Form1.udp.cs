@@ -159,7 +159,7 @@ namespace dravalio.schoolmaster.month_gongmun
         {
             int n = dataGridView_today.RowCount;
             string shown = show_gongmun_type(nae, false);
-            add_today_row(dataGridView_today, shown == "" ? nae : shown, nae);
+            if (shown != "") add_today_row(dataGridView_today, shown, nae);
             if (dataGridView_today.RowCount > n)
             {
                 dataGridView_today.Rows[n].Tag = tag;

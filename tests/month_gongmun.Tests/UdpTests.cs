@@ -78,14 +78,49 @@ public class UdpTests
             UdpClient u = new UdpClient();
             Action<string> send = m => u.Send(Encoding.UTF8.GetBytes(m), Encoding.UTF8.GetByteCount(m), "127.0.0.1", (int)Ui.Get(a, "myport"));
             int n = Today(a).Length;
-            send("●자기글ム3ム0");
-            send("●운동회ム4ム0");
-            Assert.True(Ui.Pump(() => Today(a).Contains("●운동회")));
+            string doc = "◆운동회コ전직원コ" + DateTime.Today.ToString("yyMMdd") + "090000t02コ0";
+            send(doc + "ム3ム0");
+            send(doc + "ム4ム0");
+            Assert.True(Ui.Pump(() => Today(a).Contains(doc)));
             Assert.Equal(n + 1, Today(a).Length);
-            send("●운동회ム4ム0");
+            send(doc + "ム4ム0");
             Assert.True(Ui.Pump(() => Today(a).Length == n));
             u.Close();
             a.Close();
+        });
+    }
+
+    // A today item double-clicked is hidden, still after a restart; 숨김 보기 shows it as <숨김>,
+    // and another double-click shows it again.
+    [Fact]
+    public void a_today_item_is_hidden_and_shown_again_by_a_double_click()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        DateTime t = DateTime.Today;
+        string doc = "◆회의コ전직원コ" + t.ToString("yyMMdd") + "090000t01コ0";
+        string[] week = new string[7];
+        week[(int)t.DayOfWeek] = doc;
+        File.WriteAllText(run.Server(((t - new DateTime(2026, 3, 1)).Days / 7 + 1).ToString()), string.Join("ヲ", week));
+        Ui.Run(() =>
+        {
+            Form1 f = TestRunFolder.Start("3");
+            Action dbl = () =>
+            {
+                Ui.Call(f, "dataGridView_today_CellDoubleClick", Ui.Get(f, "dataGridView_today"), new DataGridViewCellEventArgs(0, Array.IndexOf(Today(f), doc)));
+                Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")));
+            };
+            dbl();
+            Assert.DoesNotContain(doc, Today(f));
+            f.Close();
+            f = TestRunFolder.Start("3");
+            Assert.DoesNotContain(doc, Today(f));
+            ((CheckBox)Ui.Get(f, "checkBox_hideview")).Checked = true;
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")));
+            DataGridView d = (DataGridView)Ui.Get(f, "dataGridView_today");
+            Assert.StartsWith("<숨김>", d[0, Array.IndexOf(Today(f), doc)].Value.ToString());
+            dbl();
+            Assert.False(d[0, Array.IndexOf(Today(f), doc)].Value.ToString().StartsWith("<숨김>"));
+            f.Close();
         });
     }
 }
