@@ -132,7 +132,8 @@ namespace dravalio.web_hamsu
             return string.Join("ム", st.Split('ム').Where(r => weeks.Contains(r.Split('ヲ').ElementAtOrDefault(9))));
         }
 
-        // Adds a copy of a record under the next serial number with a new deadline and week.
+        // Adds a copy of a record under the next serial number with a new deadline and week, as a
+        // fresh request: nobody done yet, asked today.
         public bool jj_insert_copy_withoutform(string school, string[] record, string dead_yymmdd, string weekt)
         {
             string st = read(jj_file(school), "");
@@ -140,6 +141,8 @@ namespace dravalio.web_hamsu
             List<string> records = st.Split('ム').Where(r => r != "").ToList();
             string[] copy = (string[])record.Clone();
             copy[0] = (records.Select(r => int.Parse(r.Split('ヲ')[0])).DefaultIfEmpty(0).Max() + 1).ToString();
+            copy[5] = "";
+            copy[6] = System.DateTime.Today.ToString("yyyy-MM-dd");
             copy[8] = dead_yymmdd;
             copy[9] = weekt;
             records.Add(string.Join("ヲ", copy));

@@ -53,9 +53,10 @@ public class RequestTests
         Assert.Equal(to.Split('_')[1], rec[9]);
     }
 
-    // With Ctrl the shown request is copied under a new number with the new deadline.
+    // With Ctrl the shown request, done by its recipient, is copied under a new number with the
+    // new deadline as a fresh request: nobody done, asked today.
     [Fact]
-    public void a_ctrl_drop_copies_my_request_with_the_new_deadline()
+    public void a_ctrl_drop_copies_my_request_with_the_new_deadline_as_a_fresh_request()
     {
         TestRunFolder run = TestRunFolder.Create();
         string to = null;
@@ -64,7 +65,9 @@ public class RequestTests
             Form1 f = TestRunFolder.Start("3");
             DataGridView[] days = (DataGridView[])Ui.Get(f, "labelarr_nae");
             to = days[16].Tag.ToString();
-            Seed(run, days[8].Tag.ToString().Split('_')[1], "2025-12-01 (월)");
+            string[] jj = Seed(run, days[8].Tag.ToString().Split('_')[1], "2025-12-01 (월)");
+            jj[5] = "t02";
+            File.WriteAllText(Path.Combine(run.Path, "server", "jj", "테스트초.txt"), string.Join("ヲ", jj));
             Ui.Call(f, "refresh_all");
             Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")));
             Ui.Set(f, "headd", "◑");
@@ -77,6 +80,7 @@ public class RequestTests
         string[][] recs = Store(run);
         Assert.Equal("2025-12-01 (월)", recs[0][8]);
         Assert.Equal(new[] { "8", "t01" }, recs[1].Take(2));
+        Assert.Equal(new[] { "t02", "", System.DateTime.Today.ToString("yyyy-MM-dd") }, recs[1].Skip(4).Take(3));
         Assert.Contains(Dead(to), recs[1][8]);
         Assert.Equal(to.Split('_')[1], recs[1][9]);
     }
