@@ -70,6 +70,18 @@ public class DayEntryTests
         return d;
     }
 
+    // A mode-2 Form1 as the search window makes it, the README's example day (5.12) named.
+    static Form1 SearchWindowCall()
+    {
+        Form1 f = new Form1(new[] { "2" });
+        f.anyok = true;
+        f.Show();
+        f.any_tag = "16_11_2_5.12_73";
+        f.any_yuil = "화";
+        f.any_mdno = "73";
+        return f;
+    }
+
     static List<string> Rows(DataGridView d) => d.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToList();
 
     // Mode 2: 복무사항추가및수정 refuses an entry without a name, then adds the typed duty to the
@@ -301,12 +313,7 @@ public class DayEntryTests
         TestRunFolder run = TestRunFolder.Create();
         Ui.Run(() =>
         {
-            Form1 f = new Form1(new[] { "2" });
-            f.anyok = true;
-            f.Show();
-            f.any_tag = "16_11_2_5.12_73";
-            f.any_yuil = "화";
-            f.any_mdno = "73";
+            Form1 f = SearchWindowCall();
             bool ok = false;
             Answer(() => ok = f.direct_add_gongmun_any(null, 1), TypeDuty("출장"));
             Assert.True(ok);
@@ -324,12 +331,7 @@ public class DayEntryTests
         File.WriteAllText(run.Server("11"), "ヲヲ" + Duty + "ヲヲヲヲ");
         Ui.Run(() =>
         {
-            Form1 f = new Form1(new[] { "2" });
-            f.anyok = true;
-            f.Show();
-            f.any_tag = "16_11_2_5.12_73";
-            f.any_yuil = "화";
-            f.any_mdno = "73";
+            Form1 f = SearchWindowCall();
             f.any_nae = Duty;
             bool ok = false;
             Answer(() => ok = f.direct_add_gongmun_any(null, 4), Reply(DialogResult.Yes));
