@@ -362,6 +362,7 @@ namespace dravalio.schoolmaster.month_gongmun
             this.label_gongji.TabIndex = 1;
             this.label_gongji.Tag = "공지사항";
             this.label_gongji.Text = "[ 공지 사항 ]";
+            this.label_gongji.UseCompatibleTextRendering = true;
             this.label_gongji.DoubleClick += new System.EventHandler(this.label_gongji_DoubleClick);
             // 
             // pictureBox2 : 이전 달
@@ -465,6 +466,7 @@ namespace dravalio.schoolmaster.month_gongmun
             this.button_help.TabIndex = 10;
             this.button_help.Text = "?";
             this.button_help.UseVisualStyleBackColor = true;
+            this.button_help.Click += new System.EventHandler(this.button_help_Click);
             // 
             // label_new : 다른 사람이 새 글을 올렸을 때
             // 
@@ -559,6 +561,7 @@ namespace dravalio.schoolmaster.month_gongmun
             this.checkBox_gongji.TabIndex = 19;
             this.checkBox_gongji.Text = "알림";
             this.checkBox_gongji.UseVisualStyleBackColor = true;
+            this.checkBox_gongji.CheckedChanged += new System.EventHandler(this.checkBox_gongji_CheckedChanged);
             // 
             // contextMenuStrip2 : 인쇄 형태
             // 

@@ -81,6 +81,7 @@ namespace dravalio.schoolmaster.month_gongmun
                     bool ok = !all && search_match(nae, s2) && search_match(nae, s3);
                     dg[0, r].Style.BackColor = ok ? Color.Yellow : Color.Empty;
                 }
+                dg.Invalidate();
             }
         }
     }

@@ -157,6 +157,16 @@ namespace dravalio.schoolmaster.month_gongmun
             return tag;
         }
 
+        // ? : 사용설명서
+        private void button_help_Click(object sender, EventArgs e)
+        {
+            show_popup_message("화면 : 1 공문, 2 복무, 3 일정 관리, 4 행사, 5 조회(보기만)\r\n"
+                + "날짜 칸 오른쪽 단추 : 추가, 보기, 수정, 삭제, 다른 달로 보내기\r\n"
+                + "날짜를 두 번 누르면 그날에 추가, 공지 사항은 두 번 눌러 고침\r\n"
+                + "항목을 끌어다 놓으면 그날로 옮김, Ctrl 을 누른 채 끌면 복사\r\n"
+                + "보기 : 종류(공문은 완료공문/진행공문), 사람, 내용으로 골라 봄", kjuclass.Form1.image_selection.Question);
+        }
+
         private void label_gongji_DoubleClick(object sender, EventArgs e)
         {
             edit_gongji();

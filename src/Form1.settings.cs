@@ -82,7 +82,6 @@ namespace dravalio.schoolmaster.month_gongmun
         private void load_my_view_option(bool first)
         {
             show_toyohuupil = get_view_ini("show_toyohuupil");
-            show_41 = get_view_ini("show_41");
             if (mymode)
             {
                 show_gongmun = get_view_ini("show_gongmun");
@@ -100,7 +99,13 @@ namespace dravalio.schoolmaster.month_gongmun
                 {
                     comboBox_s1.Items.Clear();
                     comboBox_s1.Items.AddRange(myview_items);
+                    // 저장된 보기(set_mymode_view 의 반대)를 보여 준다
+                    comboBox_s1.SelectedIndex = show_bokmu ? (show_gongmun ? 0 : 2) : show_gongmunschedule ? 1 : show_hangsa ? 3 : show_myschedule ? 4 : show_suhang ? 5 : show_jji ? 6 : -1;
                 }
+            }
+            else if (first && joungryu == "1")
+            {
+                comboBox_s1.Items.AddRange(new object[] { "완료공문", "진행공문" });
             }
             set_myview_by_statelabel(false);
         }
@@ -151,10 +156,29 @@ namespace dravalio.schoolmaster.month_gongmun
             if (joungryu == "5")
             {
                 show_41 = checkBox_done.Checked;
+                checkBox_done.Text = "41조 보기";
             }
             else
             {
                 show_done_gongmun = checkBox_done.Checked;
+            }
+            checkBox_donegomunng.Checked = show_done_gongmun;
+        }
+
+        // 알림 : 행사·조회에서는 학교 행사(☞) 보기, 일정 관리에서는 받은 글의 알림음 ([gongi] sound)
+        private void checkBox_gongji_CheckedChanged(object sender, EventArgs e)
+        {
+            if (joungryu == "4" || joungryu == "5")
+            {
+                show_hangsa_g = checkBox_gongji.Checked;
+                if (stok)
+                {
+                    refresh_all();
+                }
+            }
+            else if (joungryu == "3")
+            {
+                inicls.IniControl.setIni(@".\smm.ini", "gongi", "sound", checkBox_gongji.Checked ? "1" : "0");
             }
         }
 

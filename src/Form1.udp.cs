@@ -126,6 +126,7 @@ namespace dravalio.schoolmaster.month_gongmun
         // 다른 사람이 보낸 글 : 오늘 목록에 있으면 빼고 없으면 넣는다
         private void udp_received(string nae, string week)
         {
+            if (checkBox_gongji.Checked) System.Media.SystemSounds.Asterisk.Play(); // 알림
             int idx = find_todaygul(nae, null);
             if (idx != -1)
             {

@@ -159,7 +159,8 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				return;
 			}
-			this.listBox1.Items.Add(this.headd + text);
+			// A ● notice line takes a two-character head ("● "), as the notice display cuts two from ● lines.
+			this.listBox1.Items.Add(this.headd + (this.gongji && this.headd == "●" ? " " : "") + text);
 			this.textBox1.Text = "";
 		}
 
