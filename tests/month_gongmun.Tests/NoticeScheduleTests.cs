@@ -57,6 +57,31 @@ public class NoticeScheduleTests
         });
     }
 
+    // The notice label (bordered, sized to its text) is tall enough to draw every notice line,
+    // with text rendering set up as Program sets it.
+    [Fact]
+    public void notice_label_holds_every_line()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        File.WriteAllText(run.Server(DateTime.Today.Month + "월"), "◆공문 마감 안내レ◆정보공시 입력");
+        Ui.Run(() =>
+        {
+            Application.SetCompatibleTextRenderingDefault(false);
+            try
+            {
+                Form1 f = TestRunFolder.Start("1");
+                Label l = (Label)Ui.Get(f, "label_gongji");
+                Assert.True(Ui.Pump(() => l.Text == "♠ 공문 마감 안내\r\n♠ 정보공시 입력"), l.Text);
+                Assert.True(TextRenderer.MeasureText(l.Text, l.Font).Height <= l.ClientSize.Height - l.Padding.Vertical, l.Size.ToString());
+                f.Dispose();
+            }
+            finally
+            {
+                Application.SetCompatibleTextRenderingDefault(true);
+            }
+        });
+    }
+
     // In mode 3 an empty entry is refused; a personal entry added to a day shows in its cell,
     // is edited, hidden (shown with 숨긴 일정 보기), shown again, and deleted only after 예.
     [Fact]

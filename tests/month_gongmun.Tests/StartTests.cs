@@ -70,4 +70,33 @@ public class StartTests
         Assert.Contains(rows, r => r == "♥어린이날" || r == "♥신정");
         Assert.Contains(year, new[] { "2026년", "2027년" });
     }
+
+    // In mode 1 the first 보기 box offers 완료공문 (only done documents) and 진행공문 (only the
+    // rest); the second and third list the documents' people and titles.
+    [Fact]
+    public void mode_1_shows_done_or_going_documents()
+    {
+        TestRunFolder run = TestRunFolder.Create();
+        DateTime today = DateTime.Today;
+        string amd = today.Month + "." + today.Day;
+        Ui.Run(() =>
+        {
+            Form1 f = TestRunFolder.Start("1");
+            DataGridView[] days = (DataGridView[])Ui.Get(f, "labelarr_nae");
+            string[] days7 = new string[7];
+            days7[(int)today.DayOfWeek] = "◆교육청 보고コ홍길동コ261214090000t01コ1レ◆실태조사コ김철수コ261214090100t02コ0";
+            File.WriteAllText(run.Server(days.First(d => d.Visible && d.Tag.ToString().Split('_')[3] == amd).Tag.ToString().Split('_')[1]), string.Join("ヲ", days7));
+            ComboBox s1 = (ComboBox)Ui.Get(f, "comboBox_s1");
+            Assert.Equal(new object[] { "전체", "완료공문", "진행공문" }, s1.Items.Cast<object>());
+            s1.SelectedItem = "진행공문";
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")), f.Text);
+            Assert.Equal(new[] { "◆실태조사(김철수)" }, Shown(days, amd));
+            s1.SelectedItem = "완료공문";
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")), f.Text);
+            Assert.Equal(new[] { "<완료>◆교육청 보고(홍길동)" }, Shown(days, amd));
+            Assert.Equal(new object[] { "전체", "김철수", "홍길동" }, ((ComboBox)Ui.Get(f, "comboBox_s2")).Items.Cast<object>());
+            Assert.Equal(new object[] { "전체", "실태조사", "교육청 보고" }, ((ComboBox)Ui.Get(f, "comboBox_s3")).Items.Cast<object>());
+            f.Close();
+        });
+    }
 }
