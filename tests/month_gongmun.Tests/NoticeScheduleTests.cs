@@ -72,7 +72,7 @@ public class NoticeScheduleTests
                 Form1 f = TestRunFolder.Start("1");
                 Label l = (Label)Ui.Get(f, "label_gongji");
                 Assert.True(Ui.Pump(() => l.Text == "♠ 공문 마감 안내\r\n♠ 정보공시 입력"), l.Text);
-                Assert.True(TextRenderer.MeasureText(l.Text, l.Font).Height <= l.ClientSize.Height - l.Padding.Vertical, l.Size.ToString());
+                Assert.True(Ui.Pump(() => TextRenderer.MeasureText(l.Text, l.Font).Height <= l.ClientSize.Height - l.Padding.Vertical, 5000), l.Size.ToString());
                 f.Dispose();
             }
             finally
