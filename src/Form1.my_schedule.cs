@@ -877,8 +877,8 @@ namespace dravalio.schoolmaster.month_gongmun
             int mdno = 0;
             mdno = int.Parse(tag.Split('_')[4]);
 
-            // Substring(1) drops the leading flag character, so the question shows only the text.
-            string asktext = "《 " + nae.Substring(1) + " 》을 삭제하시겠습니까?";
+            // The first field without its leading flag character is the entry's text.
+            string asktext = "《 " + nae.Split('コ')[0].Substring(1) + " 》을 삭제하시겠습니까?";
             kjuclass.Form1 kmsg = new kjuclass.Form1(2, true, asktext,
                 "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.center);
             kmsg.kju_margin_x = 20;

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -60,9 +61,25 @@ namespace dravalio.schoolmaster.month_gongmun
         {
             if (e.RowIndex < 0) return;
             string nae = ((DataGridView)sender)[1, e.RowIndex].FormattedValue.ToString();
-            if (!gonggi_today_unvisual.Remove(nae))
+            bool hide = !gonggi_today_unvisual.Remove(nae);
+            if (hide)
             {
                 gonggi_today_unvisual.Add(nae);
+            }
+            // 보이는 달에 그 날이 없으면 refresh_all 이 두 목록을 그대로 두므로 그 글의 줄을 여기서 고친다
+            foreach (DataGridView dg in new DataGridView[] { dataGridView_gongji, dataGridView_today })
+            {
+                for (int r = dg.RowCount - 1; r >= 0; r--)
+                {
+                    if (dg[1, r].FormattedValue.ToString() != nae) continue;
+                    if (hide && !show_hide_gongmun)
+                    {
+                        dg.Rows.RemoveAt(r);
+                        continue;
+                    }
+                    dg[0, r].Value = (hide ? "<숨김>" : "") + dg[0, r].FormattedValue.ToString().Replace("<숨김>", "");
+                    dg[0, r].Style.ForeColor = hide ? Color.Gray : Color.Empty;
+                }
             }
             refresh_all();
         }

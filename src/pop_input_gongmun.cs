@@ -178,8 +178,9 @@ namespace dravalio.schoolmaster.month_gongmun
 			this.textBox1.Text = array[0].Substring(1);
 			this.textBox2.Text = array[1];
 			this.key = array[2];
-			// Another user's document: only its done field is theirs to change.
+			// Another user's document: only its done field is theirs to change, and not its files.
 			this.textBox1.ReadOnly = this.textBox2.ReadOnly = this.textBox3.ReadOnly = this.key.Substring(12) != this.userkey;
+			this.button3.Enabled = this.button4.Enabled = !this.textBox1.ReadOnly;
 			this.checkBox1.Checked = (array[3] == "1");
 			// "#0" (no detail yet) and "ロ" have no 'ヲ' and leave the detail empty.
 			string[] array2 = this.come_naemore.Split(new char[]

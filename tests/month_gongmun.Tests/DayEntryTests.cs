@@ -271,10 +271,12 @@ public class DayEntryTests
         });
     }
 
-    // A document edit by its owner replaces the entry, by another user changes only its done field.
+    // A document edit by its owner replaces the entry, by another user changes only its done field
+    // and leaves the owner's files alone.
     [Fact]
     public void document_edit_by_owner_replaces_it_and_by_another_changes_only_done()
     {
+        TestRunFolder.Create();
         Ui.Run(() =>
         {
             Form1 f = new Form1(new[] { "2" });
@@ -283,6 +285,10 @@ public class DayEntryTests
             Assert.Equal("◆새 계획コ전직원コ260512090000t01コ1", Ui.Call(f, "set_gongmun_edit", "◆새 계획コ전직원コ260512090000t01コ1", docs));
             Assert.Equal("◆안내コ김철수コ260512090000k02コ1", Ui.Call(f, "set_gongmun_edit", "◆바꾼 안내コ나コ260512090000k02コ1", docs));
             Assert.Empty(docs);
+            pop_input_gongmun d = new pop_input_gongmun { Edit_mode = true, Come_nae = "◆안내コ김철수コ260512090000k02コ0", Come_naemore = "본문ヲa.hwpコ260512090000k02_1.hwpヲ" };
+            Ui.Call(d, "pop_input_gongmun_Load", d, EventArgs.Empty);
+            Assert.False(((Button)Ui.Get(d, "button3")).Enabled || ((Button)Ui.Get(d, "button4")).Enabled);
+            d.Dispose();
             f.Dispose();
         });
     }
