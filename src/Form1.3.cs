@@ -179,9 +179,12 @@ namespace dravalio.schoolmaster.month_gongmun
                                 if (tt == "◆" || tt == "☎" || tt == "★" || tt == "♠")
                                 {
                                     string aa = show_gongmun_type(n, true);
-                                    if (aa != "") labelarr_nae[i].Rows.Add(new object[] { aa, n });
-                                    // 보기의 사람(s2)과 제목(s3) 목록을 채운다
-                                    if (aa != "") input_sort_item_gongmun(n.Split('コ')[1], n.Split('コ')[0]);
+                                    if (aa != "")
+                                    {
+                                        labelarr_nae[i].Rows.Add(new object[] { aa, n });
+                                        // 보기의 사람(s2)과 제목(s3) 목록을 채운다
+                                        input_sort_item_gongmun(n.Split('コ')[1], n.Split('コ')[0]);
+                                    }
                                 }
                                 else if (tt == "▶")
                                 {

@@ -15,9 +15,24 @@ namespace dravalio.schoolmaster.month_gongmun
         {
             string amd = int.Parse(yyyymmdd.Substring(4, 2)) + "." + int.Parse(yyyymmdd.Substring(6, 2));
             int idx = month_mmdd.IndexOf(amd);
-            // 보이는 달에 그 날이 없으면 두 목록을 그대로 둔다
+            // 보이는 달에 그 날이 없으면 두 목록을 그대로 두고, 줄의 숨김 표시만 숨긴 글 목록에 맞춘다
+            // (add_today_row 처럼; 회색은 뒤의 set_gridview_size 가 칠한다)
             if (idx == -1)
             {
+                foreach (DataGridView dg in new DataGridView[] { dataGridView_gongji, dataGridView_today })
+                {
+                    for (int r = dg.RowCount - 1; r >= 0; r--)
+                    {
+                        bool hide = gonggi_today_unvisual.Contains(dg[1, r].FormattedValue.ToString());
+                        if (hide && !show_hide_gongmun)
+                        {
+                            dg.Rows.RemoveAt(r);
+                            continue;
+                        }
+                        dg[0, r].Value = (hide ? "<숨김>" : "") + dg[0, r].FormattedValue.ToString().Replace("<숨김>", "");
+                        dg[0, r].Style.ForeColor = Color.Empty;
+                    }
+                }
                 return;
             }
             dataGridView_gongji.Rows.Clear();
@@ -61,25 +76,9 @@ namespace dravalio.schoolmaster.month_gongmun
         {
             if (e.RowIndex < 0) return;
             string nae = ((DataGridView)sender)[1, e.RowIndex].FormattedValue.ToString();
-            bool hide = !gonggi_today_unvisual.Remove(nae);
-            if (hide)
+            if (!gonggi_today_unvisual.Remove(nae))
             {
                 gonggi_today_unvisual.Add(nae);
-            }
-            // 보이는 달에 그 날이 없으면 refresh_all 이 두 목록을 그대로 두므로 그 글의 줄을 여기서 고친다
-            foreach (DataGridView dg in new DataGridView[] { dataGridView_gongji, dataGridView_today })
-            {
-                for (int r = dg.RowCount - 1; r >= 0; r--)
-                {
-                    if (dg[1, r].FormattedValue.ToString() != nae) continue;
-                    if (hide && !show_hide_gongmun)
-                    {
-                        dg.Rows.RemoveAt(r);
-                        continue;
-                    }
-                    dg[0, r].Value = (hide ? "<숨김>" : "") + dg[0, r].FormattedValue.ToString().Replace("<숨김>", "");
-                    dg[0, r].Style.ForeColor = hide ? Color.Gray : Color.Empty;
-                }
             }
             refresh_all();
         }
