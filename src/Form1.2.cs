@@ -296,6 +296,9 @@ namespace dravalio.schoolmaster.month_gongmun
                 if (webthread.IsAlive)
                 {
                     webthread.Abort();
+                    webthread.Join();
+                    // 멈춘 스레드가 이미 보낸 do_working_threadwork 는 옛 목록을 받아 건너뛴다
+                    ttext = new List<string>(ttext);
                 }
             }
             catch (Exception ex)
@@ -452,6 +455,7 @@ namespace dravalio.schoolmaster.month_gongmun
                 }
                
             }
+            odr.Close();
 
 
 

@@ -15,6 +15,7 @@ namespace dravalio.schoolmaster.month_gongmun
         // 당직정보 넣기
         private void do_working_threadwork(List<string> aaa, string gongji, List<string> mynae, List<string> smj)
         {
+            if (aaa != ttext) return; // 멈춘 로딩 스레드의 호출
             // month_nae is rebuilt on every call. a3 walks every day cell of every week, so each
             // labelarr_nae index matches the flattened day order.
             month_nae.Clear();

@@ -932,6 +932,7 @@ namespace dravalio.schoolmaster.month_gongmun
                     if (uploado == false)
                     {
                         show_popup_message("웹서버 접속에 실패했습니다.\r\n인터넷 연결을 확인하신 후에 다시 시도해 보세요", kjuclass.Form1.image_selection.경고);
+                        web.Dispose();
                         return false;
                     }
 
@@ -960,6 +961,7 @@ namespace dravalio.schoolmaster.month_gongmun
                         if (uploado == false)
                         {
                             show_popup_message("웹서버 접속에 실패했습니다.\r\n인터넷 연결을 확인하신 후에 다시 시도해 보세요", kjuclass.Form1.image_selection.경고);
+                            web.Dispose();
                             return false;
                         }
 
@@ -974,12 +976,14 @@ namespace dravalio.schoolmaster.month_gongmun
                         if (uploado == false)
                         {
                             show_popup_message("웹서버 접속에 실패했습니다.\r\n인터넷 연결을 확인하신 후에 다시 시도해 보세요", kjuclass.Form1.image_selection.경고);
+                            web.Dispose();
                             return false;
                         }
                     }
 
                 }
             }
+            web.Dispose();
 
 
             // After the server update, matching entries also update the local today list and are

@@ -35,6 +35,7 @@ namespace dravalio.schoolmaster.month_gongmun
                 clsWeb.Dispose();
                 return;
             }
+            clsWeb.Dispose();
             pop_addnae mm = new pop_addnae(this.comboBox1.Text);
             mm.Yuil = yuilmonth;
             mm.Editmode = true;
@@ -169,6 +170,7 @@ namespace dravalio.schoolmaster.month_gongmun
 
                 yuilmonth = this.get_yuil_from_idx(tok111[2]);
             }
+            clsWeb.Dispose();
             pop_bokmu_list mm = new pop_bokmu_list(gg_ye);
             mm.Yuil = yuilmonth;
             mm.Editmode = true;
@@ -322,6 +324,7 @@ namespace dravalio.schoolmaster.month_gongmun
                     if (nownae == "ロ")
                     {
                         this.show_popup_message("웹서버 접속에 실패했습니다1.\r\n인터넷 연결을 확인하신 후에 다시 시도해 보세요", kjuclass.Form1.image_selection.socket);
+                        clsWeb.Dispose();
                         return false;
                     }
                     List<string> nnn = new List<string>(nownae.Split(new char[] { 'レ' }));
@@ -453,7 +456,7 @@ namespace dravalio.schoolmaster.month_gongmun
             cmd.Parameters.AddWithValue("@amd", tok000[0]);
             OleDbDataReader dr = cmd.ExecuteReader();
             // If amd matches several rows, the last row read wins. If nothing matches, gb1 or gb2
-            // stays "" and the range query below has no bound.
+            // stays "" and the range is refused below.
             while (dr.Read())
             {
                 gb1 = dr[0].ToString();
@@ -469,6 +472,11 @@ namespace dravalio.schoolmaster.month_gongmun
                 gb2 = dr[0].ToString();
             }
             dr.Close();
+            if (gb1 == "" || gb2 == "")
+            {
+                conn0.Close();
+                return false;
+            }
 
             select = "Select atweek, ay, bcolor From sm_mdm Where mdno >= " + gb1 + " and mdno <= " + gb2 + " order by mdno";
             OleDbCommand cmd2 = new OleDbCommand(select, conn0);
@@ -513,9 +521,9 @@ namespace dravalio.schoolmaster.month_gongmun
             conn0.Close();
 
             listss = this.download_fromweb_allweeknae_atonce(mondaylist);
-            // A failed batch download comes back as a single "ロ" element. It is checked only at
-            // index 0.
-            if (listss.Count == 0 || listss[0] == "ロ")
+            // A failed batch download comes back as a single "ロ" element; more than 8 weeks are
+            // read one by one, and a week that failed holds "ロ" in its place.
+            if (listss.Count == 0 || listss.Contains("ロ"))
             {
                 this.show_popup_message("웹 서버에서 데이터를 불러오는 데 실패했습니다.\r\n인터넷 연결을 확인한 후에 다시 시도해 보세요.", kjuclass.Form1.image_selection.socket);
                 return false;
@@ -542,6 +550,7 @@ namespace dravalio.schoolmaster.month_gongmun
                     break;
                 }
             }
+            clsWebb.Dispose();
             return check_allok;
         }
 
@@ -627,6 +636,11 @@ namespace dravalio.schoolmaster.month_gongmun
             else if (sz == 2)
             {
                 string[] tok000 = this.load_weekt_nae2(allweeks[0], allweeks[1], clsWeb).Split(new char[] { '$' });
+                if (tok000.Length < 2)
+                {
+                    allweeknaes.Add("ロ");
+                    return allweeknaes;
+                }
                 allweeknaes.Add(tok000[0]);
                 allweeknaes.Add(tok000[1]);
                 return allweeknaes;
@@ -703,14 +717,14 @@ namespace dravalio.schoolmaster.month_gongmun
 
         /// <summary>
         /// Same batching as download_fromweb_allweeknae_atonce, but the client is set to
-        /// Ee_lastyear for the batched reads. Lists longer than 8 still go through
-        /// download_fromweb_allweeknae, which creates its own client without that flag.
+        /// Ee_lastyear for the batched reads. Lists longer than 8 go through
+        /// download_fromweb_allweeknae with the same flag.
         /// </summary>
         private List<string> download_fromweb_allweeknae_atonce_lastyear(List<string> allweeks)
         {
             if (allweeks.Count > 8)
             {
-                return this.download_fromweb_allweeknae(allweeks);
+                return this.download_fromweb_allweeknae(allweeks, true);
             }
             List<string> allweeknaes = new List<string>();
 
@@ -727,6 +741,11 @@ namespace dravalio.schoolmaster.month_gongmun
             else if (sz == 2)
             {
                 string[] tok000 = this.load_weekt_nae2(allweeks[0], allweeks[1], clsWeb).Split(new char[] { '$' });
+                if (tok000.Length < 2)
+                {
+                    allweeknaes.Add("ロ");
+                    return allweeknaes;
+                }
                 allweeknaes.Add(tok000[0]);
                 allweeknaes.Add(tok000[1]);
                 return allweeknaes;
@@ -795,10 +814,11 @@ namespace dravalio.schoolmaster.month_gongmun
             clsWeb.Dispose();
             return allweeknaes;
         }
-        private List<string> download_fromweb_allweeknae(List<string> allweeks)
+        private List<string> download_fromweb_allweeknae(List<string> allweeks, bool ee_lastyear = false)
         {
             List<string> allweeknaes = new List<string>();
             dravalio.web_hamsu.Form1 clsWeb = new dravalio.web_hamsu.Form1(1);
+            clsWeb.Ee_lastyear = ee_lastyear;
 
             foreach (string ss in allweeks)
             {

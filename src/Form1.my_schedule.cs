@@ -264,9 +264,9 @@ namespace dravalio.schoolmaster.month_gongmun
                         else if (joungryu == 2) //연속추가
                         {
                             // In continued add, the first line is compared with the original text.
-                            // Only when it differs is the change treated as an edit plus a
-                            // broadcast.
-                            if (nownae != addnae[0])
+                            // Only when it differs, or no line came back, is the change treated as
+                            // an edit plus a broadcast.
+                            if (addnae.Count == 0 || nownae != addnae[0])
                             {
                                 three_plus_four = true; //삭제도 되니까 방송해서 보낸다.
                                 if (addnae.Count > 0 && sand_filter_today(addnae[0]) == true)
@@ -280,10 +280,11 @@ namespace dravalio.schoolmaster.month_gongmun
                         // since the receivers' today list would not change.
                         if (joungryu != 2 || three_plus_four==true) //연속 추가가 아니거나, 연속추가이면서 첫번째 값이 다르면 
                         {//브로드캐스팅으로 보내기
-                            // For delete, the old text is sent so that receivers can find and
-                            // remove it. For add and edit, the new first line is sent instead.
+                            // For delete, or when no new line came back, the old text is sent so that
+                            // receivers can find and remove it. For add and edit, the new first line
+                            // is sent instead.
                             string targetnowtodaynae = nownae; //자신(대상)의 기존 오늘일정//add이면 nownae가 ""이다
-                            if (joungryu != 4) //삭제일때는 기존 오늘일정을 보낸다 -> 타켓 클라이언트에서 나의 오늘일정을 삭제한다.
+                            if (joungryu != 4 && addnae.Count > 0) //삭제일때는 기존 오늘일정을 보낸다 -> 타켓 클라이언트에서 나의 오늘일정을 삭제한다.
                             {
                                 // The message has the form "text ム class code ム tag field 1". For
                                 // example, a tag "x_A_3_12.05_4" sends "textムuserhakbanムA".
@@ -426,7 +427,7 @@ namespace dravalio.schoolmaster.month_gongmun
                         bool three_plus_four = false;
                         // The filter is checked on the new line, or on delete (no new line) on the
                         // old text, as direct_add_gongmun does.
-                        if (sand_filter_today(joungryu == 4 ? nownae : addnae[0]) == true)
+                        if (sand_filter_today(joungryu == 4 || addnae.Count == 0 ? nownae : addnae[0]) == true)
                         {
                             if (joungryu == 1)//추가
                             {
@@ -444,16 +445,16 @@ namespace dravalio.schoolmaster.month_gongmun
                                     dell_todaygul_tag(nownae, tag);
                                 }
                             }
-                            else if (joungryu == 3) //수정
+                            else if (joungryu == 3 && addnae.Count > 0) //수정
                             {
                                 edit_todaygul_nae_tag(nownae, tag, addnae[0]);
                             }
                             else if (joungryu == 2) //연속추가
                             {
-                                if (nownae != addnae[0])
+                                if (addnae.Count == 0 || nownae != addnae[0])
                                 {//수정으로 보냄
                                     three_plus_four = true;
-                                    edit_todaygul_nae_tag(nownae, tag, addnae[0]);
+                                    if (addnae.Count > 0) edit_todaygul_nae_tag(nownae, tag, addnae[0]);
                                 }
                             }
 
@@ -463,7 +464,7 @@ namespace dravalio.schoolmaster.month_gongmun
                             {
                                 //브로드캐스팅으로 보내기
                                 string targetnowtodaynae = nownae; //자신(대상)의 기존 오늘일정//add이면 nownae가 ""이다
-                                if (joungryu != 4) //삭제일때는 기존 오늘일정을 보낸다 -> 타켓 클라이언트에서 나의 오늘일정을 삭제한다.
+                                if (joungryu != 4 && addnae.Count > 0) //삭제일때는 기존 오늘일정을 보낸다 -> 타켓 클라이언트에서 나의 오늘일정을 삭제한다.
                                 {
                                     targetnowtodaynae = addnae[0];
                                 }

@@ -717,8 +717,10 @@ namespace dravalio.schoolmaster.month_gongmun
 					string newnae = pop_input_bokmu.Newnae;
 					this.edit_datagridview_bokmu(num, newnae);
 					this.data_changed = true;
+					pop_input_bokmu.Dispose();
 					return;
 				}
+				pop_input_bokmu.Dispose();
 			}
 			else if (this.headd == "◆" || this.headd == "☎" || this.headd == "★" || this.headd == "♠")
 			{
@@ -804,6 +806,7 @@ namespace dravalio.schoolmaster.month_gongmun
 					this.read_morefile_fromweb_nae.Add(array[1]);
 					this.data_changed = true;
 				}
+				pop_input_gongmun.Dispose();
 			}
 		}
 
@@ -817,9 +820,9 @@ namespace dravalio.schoolmaster.month_gongmun
 
 		/// <summary>
 		/// Looks first under g_server + the file name's first two characters, then under the first
-		/// '.'-field of mmdd plus its first two characters. morefilename needs at least two
-		/// characters. "ロ" is the failure value: it is returned when neither path exists or when
-		/// isokreceive rejects the text.
+		/// '.'-field of mmdd plus its first two characters (all of it when shorter, as "3" of "3.5").
+		/// morefilename needs at least two characters. "ロ" is the failure value: it is returned
+		/// when neither path exists or when isokreceive rejects the text.
 		/// </summary>
 		private string read_morefile_nae_from_web(string morefilename, dravalio.web_hamsu.Form1 webham)
 		{
@@ -846,7 +849,7 @@ namespace dravalio.schoolmaster.month_gongmun
 					this.g_server,
 					text,
 					"/",
-					text.Substring(0, 2),
+					text.Substring(0, Math.Min(2, text.Length)),
 					"/",
 					morefilename
 				});
@@ -1083,8 +1086,10 @@ namespace dravalio.schoolmaster.month_gongmun
 					// Only the period from the most recent add is kept.
 					this.gigan = pop_input_bokmu.Gigan;
 					this.data_changed = true;
+					pop_input_bokmu.Dispose();
 					return;
 				}
+				pop_input_bokmu.Dispose();
 			}
 			else if (this.headd == "◆" || this.headd == "☎" || this.headd == "★" || this.headd == "♠")
 			{
@@ -1105,6 +1110,7 @@ namespace dravalio.schoolmaster.month_gongmun
 					this.read_morefile_fromweb_nae.Add(array[1]);
 					this.data_changed = true;
 				}
+				pop_input_gongmun.Dispose();
 			}
 		}
 
@@ -1298,6 +1304,7 @@ namespace dravalio.schoolmaster.month_gongmun
 					this.data_changed = true;
 				}
 			}
+			pop_input_gongmun_view.Dispose();
 		}
 
 		private void show_popup_message(string aa, kjuclass.Form1.image_selection icon)

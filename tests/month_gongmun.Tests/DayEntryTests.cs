@@ -11,15 +11,18 @@ public class DayEntryTests
     const string Duty = "▶홍길동コ출장コ교육청コ14:00";
 
     // Answers, in order, the dialogs a call brings up: a step runs when the newest open form is
-    // of its kind (a little after the step before, so a closing dialog is gone first).
+    // of its kind (a little after the step before, so a closing dialog is gone first). A message
+    // no step is left for is answered too, and fails the call.
     static void Answer(Action call, params (Type, Action<Form>)[] steps)
     {
         Queue<(Type, Action<Form>)> q = new Queue<(Type, Action<Form>)>(steps);
         DateTime next = DateTime.MinValue;
+        int extra = 0;
         Timer t = new Timer { Interval = 50 };
         t.Tick += (s, e) =>
         {
             Form top = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+            if (q.Count == 0 && top is kjuclass.Form1 && DateTime.Now >= next) q.Enqueue((typeof(kjuclass.Form1), d => { extra++; d.DialogResult = DialogResult.OK; }));
             if (q.Count == 0 || DateTime.Now < next || top == null || top.GetType() != q.Peek().Item1) return;
             Action<Form> a = q.Dequeue().Item2;
             next = DateTime.Now.AddMilliseconds(300);
@@ -29,6 +32,7 @@ public class DayEntryTests
         call();
         t.Dispose();
         Assert.Empty(q);
+        Assert.Equal(0, extra);
     }
 
     static (Type, Action<Form>) On<T>(Action<Form> a) => (typeof(T), a);
@@ -42,12 +46,12 @@ public class DayEntryTests
 
     static void Click(Form f, string button) => ((Button)Ui.Get(f, button)).PerformClick();
 
-    static (Type, Action<Form>) TypeDuty(string kind, int until = 0) => On<pop_input_bokmu>(d =>
+    static (Type, Action<Form>) TypeDuty(string kind, int until = 0, int untilMonth = 5) => On<pop_input_bokmu>(d =>
     {
         Fill(d, "textBox1", "홍길동", "comboBox1", kind, "textBox2", "교육청", "textBox3", "14:00");
         DateTimePicker p = (DateTimePicker)Ui.Get(d, "dateTimePicker1");
         p.Checked = until > 0;
-        if (until > 0) p.Value = new DateTime(DateTime.Today.Year, 5, until);
+        if (until > 0) p.Value = new DateTime(DateTime.Today.Year, untilMonth, until);
         Click(d, "button1");
     });
 
@@ -169,20 +173,26 @@ public class DayEntryTests
         Assert.Equal("ヲヲ▶김철수コ41조 연수コ학교コ종일ヲヲヲヲ", File.ReadAllText(run.Server("11")));
     }
 
-    // A period 5.22 (Fri) - 5.26 (Tue) skips the weekend and the holiday 5.25.
+    // A period 5.22 (Fri) - 5.26 (Tue) skips the weekend and the holiday 5.25. A period of more
+    // than 8 weeks (5.6 - 7.10) whose week 15 fails to load is refused and writes no week.
     [Fact]
     public void a_period_duty_lands_on_each_school_day_of_the_range()
     {
         TestRunFolder run = TestRunFolder.Create();
+        File.WriteAllText(run.Server("15"), "<html>error</html>");
         Ui.Run(() =>
         {
             Form1 f = Start("2");
             Day(f, "5.22");
             Answer(() => Menu(f, "추가ToolStripMenuItem"), TypeDuty("출장", 26));
+            Day(f, "5.6");
+            Answer(() => Menu(f, "추가ToolStripMenuItem"), TypeDuty("출장", 10, 7), Reply(DialogResult.OK));
             f.Close();
         });
         Assert.Equal("ヲヲヲヲヲ" + Duty + "ヲ", File.ReadAllText(run.Server("12")));
         Assert.Equal("ヲヲ" + Duty + "ヲヲヲヲ", File.ReadAllText(run.Server("13")));
+        Assert.Equal("<html>error</html>", File.ReadAllText(run.Server("15")));
+        Assert.False(File.Exists(run.Server("10")));
     }
 
     // Mode 1: a document with one attachment writes the entry, its detail file and the file;
@@ -220,6 +230,13 @@ public class DayEntryTests
             Day(f, "5.12", 0);
             Answer(() => Menu(f, "삭제ToolStripMenuItem"), Reply(DialogResult.Yes));
             Assert.Empty(Directory.GetFiles(dir));
+
+            // A March document whose detail file is on neither server path opens with no detail.
+            File.WriteAllText(run.Server("1"), "ヲヲ◆회의コ김철수コ260303090000k02コ0ヲヲヲヲ");
+            ((ComboBox)Ui.Get(f, "comboBox1")).SelectedIndex = 0;
+            Assert.True(Ui.Pump(() => !f.Text.Contains("로딩") && Rows(Day(f, "3.3")).Count == 1));
+            Day(f, "3.3", 0);
+            Answer(() => Menu(f, "보기ToolStripMenuItem"), On<pop_input_gongmun_view>(d => d.DialogResult = DialogResult.Cancel));
             f.Close();
         });
         Assert.Equal("ヲヲヲヲヲヲ", File.ReadAllText(run.Server("11")));

@@ -49,7 +49,8 @@ public class StartTests
         Assert.Contains("show_hide_gongmun=1", File.ReadAllText(Path.Combine(run.Path, "smm.ini")));
     }
 
-    // Choosing another month in the combo loads that month's days and its holidays.
+    // Choosing another month in the combo loads that month's days and its holidays, once even
+    // when the month before is still being loaded.
     [Fact]
     public void month_change_loads_the_other_month()
     {
@@ -60,6 +61,8 @@ public class StartTests
         {
             Form1 f = TestRunFolder.Start("2");
             ComboBox months = (ComboBox)Ui.Get(f, "comboBox1");
+            months.SelectedIndex = 0;
+            System.Threading.Thread.Sleep(1000);
             months.SelectedIndex = months.Text == "5월" ? 10 : 2;
             Assert.True(Ui.Pump(() => !f.Text.Contains("로딩")), f.Text);
             DataGridView[] days = (DataGridView[])Ui.Get(f, "labelarr_nae");
@@ -68,7 +71,7 @@ public class StartTests
             month = months.Text;
             f.Close();
         });
-        Assert.Contains(rows, r => r == "♥어린이날" || r == "♥신정");
+        Assert.Single(rows, r => r == "♥어린이날" || r == "♥신정");
         Assert.Equal(month == "1월" || month == "2월" ? "2027년" : "2026년", year);
     }
 
