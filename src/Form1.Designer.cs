@@ -10,6 +10,18 @@ namespace dravalio.schoolmaster.month_gongmun
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
+        /// <summary>
+        /// 사용 중인 모든 리소스를 정리합니다.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #region Windows Form 디자이너에서 생성한 코드
 
         /// <summary>

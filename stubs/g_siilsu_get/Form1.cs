@@ -1,7 +1,6 @@
 // Stand-in for dravalio.g_siilsu_get.Form1, the maker's reply checker: a reply from the web server is
 // good unless it is the failure value "ロ" or a server error page. It also holds the day's school
 // events handed to it (day_hangsa_nae_samedayhap).
-// Form1.2.cs names the same class dravalio.schoolmaster.g_siilsu_get.Form1.
 using System;
 using System.Collections.Generic;
 
@@ -14,13 +13,5 @@ namespace dravalio.g_siilsu_get
         public List<string> day_hangsa_nae_samedayhap { get; set; }
 
         public bool isokreceive(string receive) => receive != "ロ" && receive.IndexOf("<html", StringComparison.OrdinalIgnoreCase) == -1;
-    }
-}
-
-namespace dravalio.schoolmaster.g_siilsu_get
-{
-    public class Form1 : dravalio.g_siilsu_get.Form1
-    {
-        public Form1(int kind) : base(kind) { }
     }
 }

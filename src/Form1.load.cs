@@ -324,7 +324,7 @@ namespace dravalio.schoolmaster.month_gongmun
 
             tableLayoutPanel1.SuspendLayout();
 
-            dravalio.schoolmaster.g_siilsu_get.Form1 gs = new dravalio.schoolmaster.g_siilsu_get.Form1(1);
+            dravalio.g_siilsu_get.Form1 gs = new dravalio.g_siilsu_get.Form1(1);
 
             weektarr.Clear();
             week_yuil.Clear();
