@@ -92,10 +92,10 @@ namespace dravalio.schoolmaster.month_gongmun
         {
             // myschedule[0] holds the monthly memos separated by "コ". With at least 12 parts,
             // month "3" reads part 2. mm must parse as 1 to 12.
-            string[] tok000 = this.myschedule[0].Split(new char[] { 'コ' });
-            if (tok000.Length >= 12)
+            string[] memos = this.myschedule[0].Split(new char[] { 'コ' });
+            if (memos.Length >= 12)
             {
-                return tok000[Int32.Parse(mm) - 1];
+                return memos[Int32.Parse(mm) - 1];
             }
             else
             {
@@ -151,24 +151,24 @@ namespace dravalio.schoolmaster.month_gongmun
                     clsWeb.Dispose();
                     return;
                 }
-                string[] tok000 = dayok.Split(new char[] { 'ヲ' });
+                string[] week_days = dayok.Split(new char[] { 'ヲ' });
                 // A week holds exactly 7 "ヲ" fields. Any other count is treated like a failed
                 // download.
-                if (tok000.Length != 7)
+                if (week_days.Length != 7)
                 {
                     this.show_popup_message("웹서버 접속에 실패했습니다.\r\n인터넷 연결을 확인하신 후에 다시 시도해 보세요", kjuclass.Form1.image_selection.socket);
                     clsWeb.Dispose();
                     return;
                 }
-                dayok = tok000[yuilidx];
+                dayok = week_days[yuilidx];
 
                 // A day tag has at least 4 "_" parts: part 2 is the weekday index and part 3 is
                 // the date text. The month is the part before the first ".".
-                string[] tok111 = tt.Split(new char[] { '_' });
-                gg_ye = tok111[3];
+                string[] tag_parts = tt.Split(new char[] { '_' });
+                gg_ye = tag_parts[3];
                 this.click_month = gg_ye.Split('.')[0];
 
-                yuilmonth = this.get_yuil_from_idx(tok111[2]);
+                yuilmonth = this.get_yuil_from_idx(tag_parts[2]);
             }
             clsWeb.Dispose();
             pop_bokmu_list mm = new pop_bokmu_list(gg_ye);
@@ -208,12 +208,12 @@ namespace dravalio.schoolmaster.month_gongmun
             {
                 return "ロ";
             }
-            string[] tok000 = nownae.Split(new char[] { 'ヲ' });
-            if (tok000.Length != 7)
+            string[] week_days = nownae.Split(new char[] { 'ヲ' });
+            if (week_days.Length != 7)
             {
                 return "ロ";
             }
-            return tok000[yuilidxx];
+            return week_days[yuilidxx];
         }
 
         /// <summary>
@@ -317,7 +317,7 @@ namespace dravalio.schoolmaster.month_gongmun
                 string nowweek = this.load_weekt_nae(this.click_weekt, clsWeb);
                 // Split before the "ロ" check. The result is used only after nowweek is known to be
                 // valid, and it supplies the other six days unchanged.
-                string[] tok000 = nowweek.Split(new char[] { 'ヲ' });
+                string[] week_days = nowweek.Split(new char[] { 'ヲ' });
                 if (nowweek != "ロ")
                 {
                     string nownae = this.get_dd_nae(nowweek, this.click_yuilidx);
@@ -387,7 +387,7 @@ namespace dravalio.schoolmaster.month_gongmun
                     }
 
                     int indexx = this.click_yuilidx;
-                    List<string> all_nnn = new List<string>(tok000);
+                    List<string> all_nnn = new List<string>(week_days);
                     // Only the clicked day's slot is replaced. The other six days are written back
                     // exactly as downloaded, so the stored week keeps its 7 "ヲ" fields.
                     all_nnn[indexx] = kkss;
@@ -439,8 +439,8 @@ namespace dravalio.schoolmaster.month_gongmun
             List<string> mondaylist = new List<string>();
             List<string> yuillist = new List<string>();
 
-            string[] tok000 = gigan2.Split(new char[] { '_' });
-            if (tok000.Length < 2)
+            string[] gigan_dates = gigan2.Split(new char[] { '_' });
+            if (gigan_dates.Length < 2)
             {
                 return false;
             }
@@ -453,7 +453,7 @@ namespace dravalio.schoolmaster.month_gongmun
 
             string select = "Select mdno From sm_mdm Where amd = ?";
             OleDbCommand cmd = new OleDbCommand(select, conn0);
-            cmd.Parameters.AddWithValue("@amd", tok000[0]);
+            cmd.Parameters.AddWithValue("@amd", gigan_dates[0]);
             OleDbDataReader dr = cmd.ExecuteReader();
             // If amd matches several rows, the last row read wins. If nothing matches, gb1 or gb2
             // stays "" and the range is refused below.
@@ -465,7 +465,7 @@ namespace dravalio.schoolmaster.month_gongmun
 
             select = "Select mdno From sm_mdm Where amd = ?";
             OleDbCommand cmd3 = new OleDbCommand(select, conn0);
-            cmd3.Parameters.AddWithValue("@amd", tok000[1]);
+            cmd3.Parameters.AddWithValue("@amd", gigan_dates[1]);
             dr = cmd3.ExecuteReader();
             while (dr.Read())
             {
@@ -531,10 +531,10 @@ namespace dravalio.schoolmaster.month_gongmun
 
             foreach (string uu in yuillist)
             {
-                string[] tok222 = uu.Split(new char[] { '_' });
+                string[] day_parts = uu.Split(new char[] { '_' });
                 // All days are merged into the in-memory week strings first, so a week that spans
                 // several chosen days is uploaded once, with all its changes.
-                this.add_bokmu_from_week_yuil(listss, mondaylist, tok222[0], tok222[1], in_nae);
+                this.add_bokmu_from_week_yuil(listss, mondaylist, day_parts[0], day_parts[1], in_nae);
             }
 
             bool check_allok = true;
@@ -567,10 +567,10 @@ namespace dravalio.schoolmaster.month_gongmun
                 return;
             }
             // Turns the weekday name into the 0–6 slot used inside the "ヲ"-separated week string.
-            int ii = get_firstidx_fromyuil(yuil);
+            int yuilidx = get_firstidx_fromyuil(yuil);
             string nownae = s_allweek_nae[idxx];
             string[] allyuil = nownae.Split(new char[] { 'ヲ' });
-            string nn = this.get_dd_nae(nownae, ii);
+            string nn = this.get_dd_nae(nownae, yuilidx);
             if (nn == "ロ")
             {
                 this.show_popup_message("웹서버 접속에 실패했습니다1.\r\n인터넷 연결을 확인하신 후에 다시 시도해 보세요", kjuclass.Form1.image_selection.socket);
@@ -600,7 +600,7 @@ namespace dravalio.schoolmaster.month_gongmun
             kkss = kkss.TrimEnd(new char[] { 'レ' });
 
             List<string> all_nnn = new List<string>(allyuil);
-            all_nnn[ii] = kkss;
+            all_nnn[yuilidx] = kkss;
 
             string allww = "";
             foreach (string aa in all_nnn)
@@ -635,14 +635,14 @@ namespace dravalio.schoolmaster.month_gongmun
             }
             else if (sz == 2)
             {
-                string[] tok000 = this.load_weekt_nae2(allweeks[0], allweeks[1], clsWeb).Split(new char[] { '$' });
-                if (tok000.Length < 2)
+                string[] two_weeks = this.load_weekt_nae2(allweeks[0], allweeks[1], clsWeb).Split(new char[] { '$' });
+                if (two_weeks.Length < 2)
                 {
                     allweeknaes.Add("ロ");
                     return allweeknaes;
                 }
-                allweeknaes.Add(tok000[0]);
-                allweeknaes.Add(tok000[1]);
+                allweeknaes.Add(two_weeks[0]);
+                allweeknaes.Add(two_weeks[1]);
                 return allweeknaes;
             }
             else if (sz == 3)
@@ -740,14 +740,14 @@ namespace dravalio.schoolmaster.month_gongmun
             }
             else if (sz == 2)
             {
-                string[] tok000 = this.load_weekt_nae2(allweeks[0], allweeks[1], clsWeb).Split(new char[] { '$' });
-                if (tok000.Length < 2)
+                string[] two_weeks = this.load_weekt_nae2(allweeks[0], allweeks[1], clsWeb).Split(new char[] { '$' });
+                if (two_weeks.Length < 2)
                 {
                     allweeknaes.Add("ロ");
                     return allweeknaes;
                 }
-                allweeknaes.Add(tok000[0]);
-                allweeknaes.Add(tok000[1]);
+                allweeknaes.Add(two_weeks[0]);
+                allweeknaes.Add(two_weeks[1]);
                 return allweeknaes;
             }
             else if (sz == 3)
@@ -843,13 +843,13 @@ namespace dravalio.schoolmaster.month_gongmun
             {
                 // Each more_naelist item is "oldfilename ム new text". Items without the separator
                 // are skipped.
-                string[] tok000 = ii.Split(new char[] { 'ム' });
-                if (tok000.Length >= 2)
+                string[] nae_parts = ii.Split(new char[] { 'ム' });
+                if (nae_parts.Length >= 2)
                 {
-                    string oldfilename = tok000[0];
+                    string oldfilename = nae_parts[0];
                     // "$" separates weeks in batched replies. It is stripped, together with the
                     // other listed characters, so none of them can appear in the stored text.
-                    string newfilename = tok000[1].Replace("$", "").Replace("&", "").Replace("\"", "").Replace("'", "").Replace("\\", "").Replace("+", "");
+                    string newfilename = nae_parts[1].Replace("$", "").Replace("&", "").Replace("\"", "").Replace("'", "").Replace("\\", "").Replace("+", "");
                     string webrobostr = this.read_morefilenae(oldfilename, clsWeb);
                     if (webrobostr != "ロ")
                     {
@@ -902,19 +902,19 @@ namespace dravalio.schoolmaster.month_gongmun
                     List<string> webfilenames = new List<string>();
                     foreach (string jj in upload_web_filelist)
                     {
-                        string[] tok888 = jj.Split(new char[] { 'コ' });
+                        string[] file_pair = jj.Split(new char[] { 'コ' });
                         // Each item is "local コ web". A pair is skipped when its local or its web
                         // name was already queued, so each file is uploaded once.
-                        if (!localfilenames.Contains(tok888[0]) && !webfilenames.Contains(tok888[1]))
+                        if (!localfilenames.Contains(file_pair[0]) && !webfilenames.Contains(file_pair[1]))
                         {
-                            urldir.Add(g_server + tok888[1].Substring(0, 2) + "/");
-                            localfilenames.Add(tok888[0]);
-                            webfilenames.Add(tok888[1]);
+                            urldir.Add(g_server + file_pair[1].Substring(0, 2) + "/");
+                            localfilenames.Add(file_pair[0]);
+                            webfilenames.Add(file_pair[1]);
                         }
                     }
 
-                    string wer = "ZIP_PASSWORD_PLACEHOLDER";
-                    clsWeb.up_file_zip(urldir, localfilenames, wer, webfilenames, false, "자료를 올리는 중입니다.", "성공적을 자료를 올렸습니다.");
+                    string zip_password = "ZIP_PASSWORD_PLACEHOLDER";
+                    clsWeb.up_file_zip(urldir, localfilenames, zip_password, webfilenames, false, "자료를 올리는 중입니다.", "성공적을 자료를 올렸습니다.");
                 }
             }
             clsWeb.Dispose();
@@ -1024,8 +1024,8 @@ namespace dravalio.schoolmaster.month_gongmun
                 // reply.
                 foreach (string oo in webtok000[3].Split(new char[] { 'レ' }))
                 {
-                    string[] tok888 = oo.Split(new char[] { 'コ' });
-                    if (this.username_hakban != tok888[0])
+                    string[] reply_parts = oo.Split(new char[] { 'コ' });
+                    if (this.username_hakban != reply_parts[0])
                     {
                         go_reli.Add(oo);
                     }
@@ -1069,15 +1069,15 @@ namespace dravalio.schoolmaster.month_gongmun
                 return comenae;
             }
 
-            string[] tok000 = comenae.Split(new char[] { 'コ' });
-            string newfilename = tok000[2];
+            string[] new_parts = comenae.Split(new char[] { 'コ' });
+            string newfilename = new_parts[2];
             // Names shorter than 10 characters are passed through. Substring(12) below still needs
             // at least 12.
             if (newfilename.Length < 10)
             {
                 return comenae;
             }
-            string userss = tok000[2].Substring(12);
+            string userss = new_parts[2].Substring(12);
             string wewe = "";
             int idxx = -1;
             if (userss == this.username_hakban)
@@ -1090,10 +1090,10 @@ namespace dravalio.schoolmaster.month_gongmun
                     {
                         if (jj[0].ToString() == "◆")
                         {
-                            string[] tok888 = jj.Split(new char[] { 'コ' });
-                            if (tok888.Length >= 4)
+                            string[] old_parts = jj.Split(new char[] { 'コ' });
+                            if (old_parts.Length >= 4)
                             {
-                                if (tok888[2] == newfilename)
+                                if (old_parts[2] == newfilename)
                                 {
                                     idxx = ii;
                                     break;
@@ -1112,12 +1112,12 @@ namespace dravalio.schoolmaster.month_gongmun
                     {
                         if (jj[0].ToString() == "◆")
                         {
-                            string[] tok999 = jj.Split(new char[] { 'コ' });
-                            if (tok999.Length >= 4)
+                            string[] old_parts = jj.Split(new char[] { 'コ' });
+                            if (old_parts.Length >= 4)
                             {
-                                if (tok999[2] == newfilename)
+                                if (old_parts[2] == newfilename)
                                 {
-                                    wewe = tok999[0] + "コ" + tok999[1] + "コ" + tok999[2] + "コ" + tok000[3];
+                                    wewe = old_parts[0] + "コ" + old_parts[1] + "コ" + old_parts[2] + "コ" + new_parts[3];
                                     idxx = ii;
                                     break;
                                 }
@@ -1154,16 +1154,16 @@ namespace dravalio.schoolmaster.month_gongmun
                 return nn;
             }
 
-            string[] tok000 = nn.Split(new char[] { 'コ' });
-            if (tok000[0] == "")
+            string[] new_parts = nn.Split(new char[] { 'コ' });
+            if (new_parts[0] == "")
             {
                 return nn;
             }
-            if (tok000.Length < 4)
+            if (new_parts.Length < 4)
             {
                 return nn;
             }
-            if (!tok000[1].Contains("41조"))
+            if (!new_parts[1].Contains("41조"))
             {
                 return nn;
             }
@@ -1176,15 +1176,15 @@ namespace dravalio.schoolmaster.month_gongmun
                 {
                     if (jj[0].ToString() == "▶")
                     {
-                        string[] tok888 = jj.Split(new char[] { 'コ' });
-                        if (tok888.Length >= 4)
+                        string[] old_parts = jj.Split(new char[] { 'コ' });
+                        if (old_parts.Length >= 4)
                         {
-                            if (tok888[0] != "")
+                            if (old_parts[0] != "")
                             {
-                                if (tok888[1].Contains("41조"))
+                                if (old_parts[1].Contains("41조"))
                                 {
-                                    List<string> wewe = new List<string>(tok888[0].Substring(1).Split(new char[] { ',' }));
-                                    foreach (string nn3 in tok000[0].Substring(1).Split(new char[] { ',' }))
+                                    List<string> wewe = new List<string>(old_parts[0].Substring(1).Split(new char[] { ',' }));
+                                    foreach (string nn3 in new_parts[0].Substring(1).Split(new char[] { ',' }))
                                     {
                                         if (!wewe.Contains(nn3))
                                         {
@@ -1198,7 +1198,7 @@ namespace dravalio.schoolmaster.month_gongmun
                                     }
                                     pp = pp.TrimEnd(new char[] { ',' });
 
-                                    zz = pp + "コ" + tok888[1] + "コ" + tok888[2] + "コ" + tok888[3];
+                                    zz = pp + "コ" + old_parts[1] + "コ" + old_parts[2] + "コ" + old_parts[3];
                                     idxx = ii;
                                     break;
                                 }
@@ -1234,16 +1234,16 @@ namespace dravalio.schoolmaster.month_gongmun
                 return nn;
             }
 
-            string[] tok000 = nn.Split(new char[] { 'コ' });
-            if (tok000[0] == "")
+            string[] new_parts = nn.Split(new char[] { 'コ' });
+            if (new_parts[0] == "")
             {
                 return nn;
             }
-            if (tok000.Length < 4)
+            if (new_parts.Length < 4)
             {
                 return nn;
             }
-            if (!tok000[1].Contains("41조"))
+            if (!new_parts[1].Contains("41조"))
             {
                 return nn;
             }
@@ -1264,15 +1264,15 @@ namespace dravalio.schoolmaster.month_gongmun
                 {
                     if (jj[0].ToString() == "▶")
                     {
-                        string[] tok888 = jj.Split(new char[] { 'コ' });
-                        if (tok888.Length >= 4)
+                        string[] old_parts = jj.Split(new char[] { 'コ' });
+                        if (old_parts.Length >= 4)
                         {
-                            if (tok888[0] != "")
+                            if (old_parts[0] != "")
                             {
-                                if (tok888[1].Contains("41조"))
+                                if (old_parts[1].Contains("41조"))
                                 {
-                                    List<string> wewe = new List<string>(tok888[0].Substring(1).Split(new char[] { ',' }));
-                                    foreach (string nn3 in tok000[0].Substring(1).Split(new char[] { ',' }))
+                                    List<string> wewe = new List<string>(old_parts[0].Substring(1).Split(new char[] { ',' }));
+                                    foreach (string nn3 in new_parts[0].Substring(1).Split(new char[] { ',' }))
                                     {
                                         int ss = wewe.IndexOf(nn3);
                                         if (ss != -1)
@@ -1289,7 +1289,7 @@ namespace dravalio.schoolmaster.month_gongmun
                                     // its other fields.
                                     pp = pp.TrimEnd(new char[] { ',' });
 
-                                    zz = pp + "コ" + tok888[1] + "コ" + tok888[2] + "コ" + tok888[3];
+                                    zz = pp + "コ" + old_parts[1] + "コ" + old_parts[2] + "コ" + old_parts[3];
 
                                     idxx = ii;
                                     break;
