@@ -13,39 +13,39 @@ namespace dravalio.schoolmaster.month_gongmun
     public partial class Form1 : Form
     {
         // 당직정보 넣기
-        private void do_working_threadwork(List<string> aaa, string gongji, List<string> mynae, List<string> smj)
+        private void do_working_threadwork(List<string> weeks, string gongji, List<string> mynae, List<string> smj)
         {
-            if (aaa != ttext) return; // 멈춘 로딩 스레드의 호출
-            // month_nae is rebuilt on every call. a3 walks every day cell of every week, so each
+            if (weeks != ttext) return; // 멈춘 로딩 스레드의 호출
+            // month_nae is rebuilt on every call. cellidx walks every day cell of every week, so each
             // labelarr_nae index matches the flattened day order.
             month_nae.Clear();
 
-            int a3 = 0;
-            for (int i= 0; i < aaa.Count; i++)
+            int cellidx = 0;
+            for (int i= 0; i < weeks.Count; i++)
             {
-                week_nae.Add(aaa[i]);
+                week_nae.Add(weeks[i]);
                 // 월 _dd / 월 _nae 입력하기
-                foreach (string n in aaa[i].Split('ヲ'))
+                foreach (string n in weeks[i].Split('ヲ'))
                 {
                     month_nae.Add(n);
 
                     String dnae = ""; // 넣고자 하는 공문서 목록
                     // A cell may have no rows yet. In that case dnae stays "" and the cell is not
                     // read.
-                    if (labelarr_nae[a3].Rows.Count > 0)
+                    if (labelarr_nae[cellidx].Rows.Count > 0)
                     {
-                        dnae = labelarr_nae[a3][0, 0].FormattedValue.ToString(); // 원 데이터
+                        dnae = labelarr_nae[cellidx][0, 0].FormattedValue.ToString(); // 원 데이터
                     }
 
                     if (dnae != "")
                     {
-                        get_gridview_all_nae(labelarr_nae[a3], "レ");
+                        get_gridview_all_nae(labelarr_nae[cellidx], "レ");
                     }
 
                     // Each week string holds seven days split by ヲ (check_fix_weeknae pads it to
                     // seven), so the cell index is week*7 + day. For example, week index 1, day
                     // index 2 gives cell 9.
-                    a3++; // 인덱싱
+                    cellidx++; // 인덱싱
                 }
             }
 
@@ -245,10 +245,10 @@ namespace dravalio.schoolmaster.month_gongmun
                                                     }
                                                     else
                                                     {
-                                                        string tg1 = ns1[1];
+                                                        string kind = ns1[1];
                                                         // Leave kinds and 41조 show only the kind. Every
                                                         // other kind also shows the content and the detail.
-                                                        if (tg1 == "연가" || tg1 == "병가" || tg1 == "공가" || tg1 == "특별휴가" || tg1.Contains("41조"))
+                                                        if (kind == "연가" || kind == "병가" || kind == "공가" || kind == "특별휴가" || kind.Contains("41조"))
                                                         {
                                                             labelarr_nae[i].Rows.Add(new object[] { stbas + ns1[0] + "(" + ns1[1] + ")", n });
                                                         }
@@ -297,11 +297,10 @@ namespace dravalio.schoolmaster.month_gongmun
                         string[] ha = labelarr_nae[i].Tag.ToString().Split('_');
                         if (ha.Length >= 5)
                         {
-                            string qkrtk2 = ha[4];
                             // Tag field 4 is parsed as an index into mynae. A non-numeric value
                             // throws FormatException, and an index past mynae's end throws as
                             // well.
-                            string gp = mynae[Int32.Parse(qkrtk2)];
+                            string gp = mynae[Int32.Parse(ha[4])];
 
                             if (gp != "")
                             {
@@ -431,9 +430,8 @@ namespace dravalio.schoolmaster.month_gongmun
                 // text of "5월" selects field 4.
                 if (mynae2.Length >= 12)
                 {
-                    int numx = Int32.Parse(comboBox1.Text.Replace("월", "")) - 1;
-                    string tgf1 = mynae2[numx];
-                    this.richTextBox1.Text = tgf1;
+                    int month_idx = Int32.Parse(comboBox1.Text.Replace("월", "")) - 1;
+                    this.richTextBox1.Text = mynae2[month_idx];
 
                     // Loading the memo text is not a user edit, so the changed flag is reset after
                     // it.
@@ -1207,15 +1205,15 @@ namespace dravalio.schoolmaster.month_gongmun
         // --------------------------------------------------
 
         // List를 빈 제거하기
-        private List<string> get_trimlist(string[] aa)
+        private List<string> get_trimlist(string[] items)
         {
             // Only surrounding spaces are trimmed. Empty items stay in the list.
-            List<string> re1 = new List<string>();
-            foreach (string a in aa)
+            List<string> trimmed = new List<string>();
+            foreach (string a in items)
             {
-                re1.Add(a.Trim());
+                trimmed.Add(a.Trim());
             }
-            return re1;
+            return trimmed;
         }
 
         // 현재 gridview_all 값을 구하기
@@ -1435,8 +1433,7 @@ namespace dravalio.schoolmaster.month_gongmun
             else
             {
                 string[] re = webnae.Split('$');
-                string rn = check_fix_weeknae(re[0]) + "$" + check_fix_weeknae(re[1]);
-                return rn;
+                return check_fix_weeknae(re[0]) + "$" + check_fix_weeknae(re[1]);
             }
         }
 
@@ -1452,10 +1449,10 @@ namespace dravalio.schoolmaster.month_gongmun
         private string load_weekt_nae_morefilenae(String weekt, web_hamsu.Form1 webham, String morefile)
         {
             // The first two characters of morefile name its folder on the server.
-            string v6 = morefile.Substring(0, 2); // 주, 월, 개인 판별
+            string folder = morefile.Substring(0, 2); // 주, 월, 개인 판별
 
             // 해당 weekt의 webnae와 morefile 내용 받아오기
-            string webnae = webham.read_web_textfile22_nae(g_server + weekt + g, g_server + v6 + "/" + morefile);
+            string webnae = webham.read_web_textfile22_nae(g_server + weekt + g, g_server + folder + "/" + morefile);
 
             if (webnae == "ロ" || !webnae.Contains("$"))
             {
@@ -1482,10 +1479,10 @@ namespace dravalio.schoolmaster.month_gongmun
 
         private string read_morefilenae(String morefile, web_hamsu.Form1 webham)
         {
-            string v6 = morefile.Substring(0, 2); // 주, 월, 개인 판별
+            string folder = morefile.Substring(0, 2); // 주, 월, 개인 판별
 
             // 해당 morefile 내용 받아오기
-            string webnae = webham.read_web_textfile_nae(g_server + v6 + "/" + morefile);
+            string webnae = webham.read_web_textfile_nae(g_server + folder + "/" + morefile);
 
             // A reply counts as valid only if it contains ヲ or "#0". Anything else becomes "ロ".
             if (webnae.Contains("ヲ") || webnae.Contains("#0")) // 메모없음(기본특수문자) or gmail 계정

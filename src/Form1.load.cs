@@ -185,8 +185,8 @@ namespace dravalio.schoolmaster.month_gongmun
             {
                 if (found)
                 {
-                    OleDbCommand SchemaTable = new OleDbCommand("drop table sm_mdm", Conn);
-                    SchemaTable.ExecuteNonQuery();
+                    OleDbCommand od_drop = new OleDbCommand("drop table sm_mdm", Conn);
+                    od_drop.ExecuteNonQuery();
                 }
             }
             catch (Exception ex)
@@ -199,10 +199,10 @@ namespace dravalio.schoolmaster.month_gongmun
             odr1231.Read();
             string mdno1this = odr1231[0].ToString();
             odr1231.Close();
-            int thisyuil = 2;
+            int weeknum = 2;
             if (mdno1this == "1")
             {
-                thisyuil = 1;
+                weeknum = 1;
             }
 
             OleDbCommand od1232 = new OleDbCommand("Select mdno From sm_md Where ay = '일' order by mdno", Conn);
@@ -210,10 +210,10 @@ namespace dravalio.schoolmaster.month_gongmun
             while (odr1231.Read())
             {
                 OleDbCommand doo = new OleDbCommand("update sm_mdm set atweek = ? where mdno = ?", Conn);
-                doo.Parameters.AddWithValue("?", thisyuil);
+                doo.Parameters.AddWithValue("?", weeknum);
                 doo.Parameters.AddWithValue("?", odr1231[0]);
                 doo.ExecuteNonQuery();
-                thisyuil++;
+                weeknum++;
             }
             odr1231.Close();
 
@@ -263,17 +263,17 @@ namespace dravalio.schoolmaster.month_gongmun
             {
                 try
                 {
-                    string title = "ssmain.dll";
+                    string dllname = "ssmain.dll";
                     if (inicls.IniControl.getIni(@".\usd.ini", "login", "aban") == "교육과정담당자")
                     {
-                        title = "ssmain_adm.dll";
+                        dllname = "ssmain_adm.dll";
                     }
                     else if(inicls.IniControl.getIni(@".\usd.ini", "login", "ayear")=="7")
                     {
-                        title = "ssmain_jw.dll";
+                        dllname = "ssmain_jw.dll";
                     }
                     Process p = new Process();
-                    p.StartInfo.FileName = title;
+                    p.StartInfo.FileName = dllname;
                     p.StartInfo.UseShellExecute = false;
                     p.Start();
                 }
@@ -416,10 +416,10 @@ namespace dravalio.schoolmaster.month_gongmun
               OleDbDataReader orh = oh.ExecuteReader();
                while (orh.Read())
                {
-                   string v2 = orh[0].ToString() + "ヲ☞" + orh[1].ToString();
-                   if (!month_ghangsa.Contains(v2))
+                   string ghangsa = orh[0].ToString() + "ヲ☞" + orh[1].ToString();
+                   if (!month_ghangsa.Contains(ghangsa))
                    {
-                       month_ghangsa.Add(orh[0].ToString() + "ヲ☞" + orh[1].ToString());
+                       month_ghangsa.Add(ghangsa);
                    }
                }
                orh.Close();
@@ -566,16 +566,16 @@ namespace dravalio.schoolmaster.month_gongmun
                 OleDbDataReader odr3 = od3.ExecuteReader();
                 while (odr3.Read())
                 {
-                    string chk4 = odr3[2].ToString();
-                    if (chk4 == "0" || chk4 == "3" || chk4 == "50" || chk4 == "31")
+                    string huha = odr3[2].ToString();
+                    if (huha == "0" || huha == "3" || huha == "50" || huha == "31")
                     {
-                        day_hangsa_nae_samedayhap.Add("♥" + "ロ" + odr3[0].ToString() + "ロ" + "3.2" + "ロ" + odr3[1].ToString() + "ロ" + chk4);
+                        day_hangsa_nae_samedayhap.Add("♥" + "ロ" + odr3[0].ToString() + "ロ" + "3.2" + "ロ" + odr3[1].ToString() + "ロ" + huha);
                     }
                     else
                     {
                         if (show_hangsa_g)
                         {
-                            day_hangsa_nae_samedayhap.Add("☞" + "ロ" + odr3[0].ToString() + "ロ" + "3.2" + "ロ" + odr3[1].ToString() + "ロ" + chk4);
+                            day_hangsa_nae_samedayhap.Add("☞" + "ロ" + odr3[0].ToString() + "ロ" + "3.2" + "ロ" + odr3[1].ToString() + "ロ" + huha);
                         }
                     }
                 }
@@ -586,17 +586,17 @@ namespace dravalio.schoolmaster.month_gongmun
                 foreach (string ee in day_hangsa_nae_samedayhap)
                 {
                     string[] et = ee.Split('ロ');
-                    string g2 = et[3];
-                    string g1 = et[0];
+                    string grades = et[3];
+                    string head = et[0];
                     if (et[1] != "")
                     {
-                        if (g2 != "1,2,3,4,5,6")
+                        if (grades != "1,2,3,4,5,6")
                         {
-                            gval1 = g1 + et[1] + "(" + et[3] + "학년)";
+                            gval1 = head + et[1] + "(" + et[3] + "학년)";
                         }
                         else
                         {
-                            gval1 = g1 + et[1];
+                            gval1 = head + et[1];
                         }
                         gval = gval + gval1 + "レ";
                         hap = hap + gval1 + "レ";
@@ -623,15 +623,15 @@ namespace dravalio.schoolmaster.month_gongmun
                     }
 
 
-                    foreach (string aaaa in suhang_subj)
+                    foreach (string subj in suhang_subj)
                     {
-                        string myy5 = "Select sdan,summa From " + aaaa + " Where amd = ? order by sgno";
+                        string myy5 = "Select sdan,summa From " + subj + " Where amd = ? order by sgno";
                         OleDbCommand od5 = new OleDbCommand(myy5, ConnS);
                         od5.Parameters.AddWithValue("?", amd);
                         OleDbDataReader odr5 = od5.ExecuteReader();
                         while (odr5.Read())
                         {
-                            hapS = hapS + "♣[" + aaaa + "] " + odr5[0].ToString() + "(" + odr5[1].ToString() + ")レ";
+                            hapS = hapS + "♣[" + subj + "] " + odr5[0].ToString() + "(" + odr5[1].ToString() + ")レ";
                         }
                         odr5.Close();
                     }
@@ -657,8 +657,8 @@ namespace dravalio.schoolmaster.month_gongmun
             {
                 if (thismonth == today_mm)
                 {
-                    int g = today_dd + firstidx - 1;
-                    labelarr_mmdd[g].Image = Properties.Resources.today5;
+                    int today_idx = today_dd + firstidx - 1;
+                    labelarr_mmdd[today_idx].Image = Properties.Resources.today5;
                 }
             }
 
@@ -732,7 +732,7 @@ namespace dravalio.schoolmaster.month_gongmun
             string readstring = "";
             if (mustout == 5)
             {
-                if (mymode && mymode && !myschedule_loaded)
+                if (mymode && !myschedule_loaded)
                 {
                     readstring = f.read_web_textfile5_nae_noform(g_server + monthnow + g,
                          g_server + weektarr[0] + g,
@@ -850,9 +850,7 @@ namespace dravalio.schoolmaster.month_gongmun
                 }
                 for (int i = 1; i < subtract; i++)
                 {
-                    string mys = arr[i];
-                    mys =  check_fix_weeknae(mys);
-                    ttext.Add(mys);
+                    ttext.Add(check_fix_weeknae(arr[i]));
                 }
             }
 
