@@ -755,10 +755,10 @@ namespace dravalio.schoolmaster.month_gongmun
                 }
                 if (tag == "") return;
                 // Only one occurrence is removed. The hide handler never stores duplicates.
-                int kkk=my_donegongmun.IndexOf(tag); //나의 완료공문에서 제거
-                if (kkk != -1)
+                int idx=my_donegongmun.IndexOf(tag); //나의 완료공문에서 제거
+                if (idx != -1)
                 {
-                    my_donegongmun.RemoveAt(kkk);
+                    my_donegongmun.RemoveAt(idx);
                     myschedule_changed = true;
                     refresh_all();
                 }
@@ -833,8 +833,6 @@ namespace dravalio.schoolmaster.month_gongmun
             string tag = click_label2.Tag.ToString();
             string edit_yuil = "";
             string nae = click_label2[1, clicl_row_idx].FormattedValue.ToString();
-            // edit_row_idx is never read; the slot written is mdno from tag field 4.
-            int edit_row_idx = click_yuilidx;
             int mdno = 0;
             string[] sp = tag.Split('_');
             mdno = int.Parse(sp[4]);
@@ -904,7 +902,7 @@ namespace dravalio.schoolmaster.month_gongmun
         }
 
         //일정 숨기기 & 보이기
-        private void hide_myschedule_nae(string jj)
+        private void hide_myschedule_nae(string flag)
         {
             if (clicl_row_idx == -1) return; //로컬모드->리턴
             if (Class1.IsConnectedToInternet() == false)
@@ -920,7 +918,7 @@ namespace dravalio.schoolmaster.month_gongmun
             if (nae == "") return;
             //&
 
-            string hard_nae = jj + nae.Substring(1);
+            string hard_nae = flag + nae.Substring(1);
             int mdno = 0;
             mdno = int.Parse(tag.Split('_')[4]);
             add_myschedule_nae(hard_nae, nae, mdno);
@@ -1086,37 +1084,37 @@ namespace dravalio.schoolmaster.month_gongmun
         // 내 일정 파일(g_server_my)의 내용 : 날 칸들 ヲ, ム 숨긴 키 レ, ム 완료한 키 レ (upload_myschedule_all 의 반대)
         private void set_myschedule_from_web(string nae)
         {
-            string[] mya = nae.Split('ム');
-            string[] myb = mya[0].Split('ヲ');
-            if (myb.Length > 1)
+            string[] parts = nae.Split('ム');
+            string[] day_slots = parts[0].Split('ヲ');
+            if (day_slots.Length > 1)
             {
-                foreach(string mnf in myb)
+                foreach(string s in day_slots)
                 {
-                    myschedule.Add(mnf);
+                    myschedule.Add(s);
                 }
             }
             else
             {
-                for (int ij11 = 0; ij11 < 367; ij11++)
+                for (int i = 0; i < 367; i++)
                 {
                     myschedule.Add("");
                 }
             }
 
-            if (mya.Length >= 2)
+            if (parts.Length >= 2)
             {
-                string[] myc = mya[1].Split('レ');
-                foreach(string mnf in myc)
+                string[] hidden_keys = parts[1].Split('レ');
+                foreach(string s in hidden_keys)
                 {
-                    my_donegongmun.Add(mnf);
+                    my_donegongmun.Add(s);
                 }
             }
-            if (mya.Length >= 3)
+            if (parts.Length >= 3)
             {
-                string[] myd = mya[2].Split('レ');
-                foreach (string mnf in myd)
+                string[] done_keys = parts[2].Split('レ');
+                foreach (string s in done_keys)
                 {
-                    my_donegongmun_ok.Add(mnf);
+                    my_donegongmun_ok.Add(s);
                 }
             }
             myschedule_loaded = true;

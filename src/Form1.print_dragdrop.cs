@@ -274,8 +274,8 @@ namespace dravalio.schoolmaster.month_gongmun
         /// </summary>
         private void set_fend_mmdd()
         {
-            int bc = weektarr.Count * 7;
-            if (month_dd.Count == bc)
+            int full_count = weektarr.Count * 7;
+            if (month_dd.Count == full_count)
                 return;
 
             int last_tag_idx = 0;
@@ -341,14 +341,14 @@ namespace dravalio.schoolmaster.month_gongmun
                             // field 2.
                             if (show_bokmu && todojup.Length >= 4)
                             {
-                                string sss = conv_filter(comboBox_s1.Text.Trim());
-                                string afn1 = conv_filter(comboBox_s2.Text.Trim());
-                                string afn2 = conv_filter(comboBox_s3.Text.Trim());
+                                string filter_s1 = conv_filter(comboBox_s1.Text.Trim());
+                                string filter_s2 = conv_filter(comboBox_s2.Text.Trim());
+                                string filter_s3 = conv_filter(comboBox_s3.Text.Trim());
 
                                 // Each filter is a substring match, so an empty filter text
                                 // matches everything, provided conv_filter returns empty for
                                 // empty.
-                                if (todojup[1].Contains(sss) && todojup[0].Contains(afn1) && todojup[2].Contains(afn2))
+                                if (todojup[1].Contains(filter_s1) && todojup[0].Contains(filter_s2) && todojup[2].Contains(filter_s3))
                                 {
                                     string txt = todojup[0] + "(" + todojup[1] + ":" + todojup[2] + "," + todojup[3] + ")";
                                     nae = nae + txt + "レ";
@@ -388,10 +388,10 @@ namespace dravalio.schoolmaster.month_gongmun
 
                                 if (showyangsic)
                                 {
-                                    string sss = conv_filter(comboBox_s2.Text.Trim());
-                                    string afn2 = conv_filter(comboBox_s3.Text.Trim());
+                                    string filter_s2 = conv_filter(comboBox_s2.Text.Trim());
+                                    string filter_s3 = conv_filter(comboBox_s3.Text.Trim());
 
-                                    if (todojup[0].Contains(afn2) && todojup[1].Contains(sss))
+                                    if (todojup[0].Contains(filter_s3) && todojup[1].Contains(filter_s2))
                                     {
                                         string txt = endprexx + todojup[0] + "(" + todojup[1] + ")";
                                         nae = nae + txt + "レ";
@@ -416,11 +416,11 @@ namespace dravalio.schoolmaster.month_gongmun
 
 
 
-        private void show_popup_message(string aa, kjuclass.Form1.image_selection icon)
+        private void show_popup_message(string message, kjuclass.Form1.image_selection icon)
         {
             //-------------------------------------------------
             //창 표시방식 설정
-            kjuclass.Form1 f1 = new kjuclass.Form1(1, true, aa, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.좌측정렬);
+            kjuclass.Form1 f1 = new kjuclass.Form1(1, true, message, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.좌측정렬);
             f1.kju_margin_x = 20;
             f1.kju_image_view = true;
             f1.kju_image_size = new Size(40, 40);
@@ -626,7 +626,7 @@ namespace dravalio.schoolmaster.month_gongmun
         /// </summary>
         private void dataGridView_11_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView xfd = (DataGridView)sender;
+            DataGridView gv = (DataGridView)sender;
             int coll = e.ColumnIndex;
             // enter_row is written even for header (-1) cells. MouseMove reads it to choose the
             // row to drag.
@@ -634,14 +634,14 @@ namespace dravalio.schoolmaster.month_gongmun
 
             if (coll >= 0 && rowe >= 0)
             {
-                if (rowe < xfd.Rows.Count)
+                if (rowe < gv.Rows.Count)
                 {
                     if (previousSelect != null)
                     {
-                        try { xfd.Rows[previousSelect.X].Cells[previousSelect.Y].Selected = false; }
+                        try { gv.Rows[previousSelect.X].Cells[previousSelect.Y].Selected = false; }
                         catch { }
                     }
-                    xfd.Rows[rowe].Cells[coll].Selected = true;
+                    gv.Rows[rowe].Cells[coll].Selected = true;
                     previousSelect = new System.Drawing.Point(rowe, coll);
                 }
             }
@@ -682,12 +682,12 @@ namespace dravalio.schoolmaster.month_gongmun
         /// </summary>
         public string conv_two_mmdd(string todatm, string todayd)
         {
-            string atd0 = todatm;
-            string atd1 = todayd;
-            if (atd0.Length == 1) atd0 = "0" + atd0;
-            if (atd1.Length == 1) atd1 = "0" + atd1;
+            string mm = todatm;
+            string dd = todayd;
+            if (mm.Length == 1) mm = "0" + mm;
+            if (dd.Length == 1) dd = "0" + dd;
 
-            return atd0 + atd1;
+            return mm + dd;
         }
 
 
@@ -704,11 +704,11 @@ namespace dravalio.schoolmaster.month_gongmun
                     // Tags are "_"-separated as row_week_dayindex_mmdd with more fields after, and
                     // the drop code reads field 4. The "공지사항" grid has no such tag, so the click_*
                     // fields keep their old values for it.
-                    string[] trr = click_label.Tag.ToString().Split('_');
-                    click_weekt = trr[1];
-                    click_label_idx = get_label_rowidx(trr[0]);
-                    click_yuilidx = Convert.ToInt32(trr[2]);
-                    click_mmdd = trr[3];
+                    string[] tag_fields = click_label.Tag.ToString().Split('_');
+                    click_weekt = tag_fields[1];
+                    click_label_idx = get_label_rowidx(tag_fields[0]);
+                    click_yuilidx = Convert.ToInt32(tag_fields[2]);
+                    click_mmdd = tag_fields[3];
 
                     if (click_label.RowCount >= 1 )
                     {
@@ -807,13 +807,13 @@ namespace dravalio.schoolmaster.month_gongmun
             {
                 // For "◑" entries, field 2 must be "1" for the drop to do anything. Note that this
                 // reads drag_nae, not the nae argument.
-                string[] aaa = drag_nae.Split('コ');
-                if (aaa.Length >= 3)
+                string[] drag_fields = drag_nae.Split('コ');
+                if (drag_fields.Length >= 3)
                 {
-                    if (aaa[2] == "1")
+                    if (drag_fields[2] == "1")
                     {
-                        string tox = get_jj_dead_yymmdd(to_labeltag);
-                        if (tox != "")
+                        string dead_yymmdd = get_jj_dead_yymmdd(to_labeltag);
+                        if (dead_yymmdd != "")
                         {
                             label1.Focus();
                             // A copy creates a new record from the stored smjjlist entry found by
@@ -822,17 +822,17 @@ namespace dravalio.schoolmaster.month_gongmun
                             if (copyy)
                             {
                                 // 쪽지 만드는 방식으로 새로 입력
-                                int sfgd = smjjlist_sno.IndexOf(aaa[0].Substring(1));
-                                if (sfgd == -1)
+                                int jj_idx = smjjlist_sno.IndexOf(drag_fields[0].Substring(1));
+                                if (jj_idx == -1)
                                     return false;
 
-                                return insert_jj_web(smjjlist[sfgd].Split('ヲ'), tox);
+                                return insert_jj_web(smjjlist[jj_idx].Split('ヲ'), dead_yymmdd);
 
                             }
                             else
                             {
                                 // 기한 변경작업
-                                return update_dead_yymmdd_web(aaa[0].Substring(1), tox);
+                                return update_dead_yymmdd_web(drag_fields[0].Substring(1), dead_yymmdd);
                             }
                         }
                         else
@@ -1202,10 +1202,10 @@ namespace dravalio.schoolmaster.month_gongmun
         {
             try
             {
-                string[] aa = to_labeltag.Split('_');
+                string[] tag_fields = to_labeltag.Split('_');
 
-                string[] sss = aa[3].Split('.');
-                return get_yundo(sss[0]) + "-" + conv_twonum(sss[0]) + "-" + conv_twonum(sss[1]) + " (" + month_yuil[Convert.ToInt32(aa[0])] + ")";
+                string[] mmdd_parts = tag_fields[3].Split('.');
+                return get_yundo(mmdd_parts[0]) + "-" + conv_twonum(mmdd_parts[0]) + "-" + conv_twonum(mmdd_parts[1]) + " (" + month_yuil[Convert.ToInt32(tag_fields[0])] + ")";
             }
             catch
             {
@@ -1367,29 +1367,29 @@ namespace dravalio.schoolmaster.month_gongmun
                                     return;
                                 }
 
-                                int mmasd1 = enter_row;
-                                drag_start_gridview_click_rowidx = mmasd1;
+                                int drag_row = enter_row;
+                                drag_start_gridview_click_rowidx = drag_row;
                                 drag_start_tag = gv.Tag.ToString();
-                                drag_nae = gv[1, mmasd1].FormattedValue.ToString();
+                                drag_nae = gv[1, drag_row].FormattedValue.ToString();
 
 
                                 //복무면..날짜를 바꿔줘야해.
                                 if (mymode && headd == "▶")
                                 {
-                                    string[] aaa = drag_nae.Split('コ');
-                                    if (aaa.Length >= 4)
+                                    string[] drag_fields = drag_nae.Split('コ');
+                                    if (drag_fields.Length >= 4)
                                     {
                                         // A "41조" duty entry is rewritten with the current
                                         // username in field 0 before it is dragged from
                                         // my-schedule mode.
-                                        if (aaa[1].Contains("41조"))
+                                        if (drag_fields[1].Contains("41조"))
                                         {
-                                            drag_nae = "▶" + username + "コ" + aaa[1] + "コ" + aaa[2] + "コ" + aaa[3];
+                                            drag_nae = "▶" + username + "コ" + drag_fields[1] + "コ" + drag_fields[2] + "コ" + drag_fields[3];
                                         }
                                     }
                                 }
 
-                                drag_nae_view = gv[0, mmasd1].FormattedValue.ToString();
+                                drag_nae_view = gv[0, drag_row].FormattedValue.ToString();
 
                                 drag_start(gv);
                             }
