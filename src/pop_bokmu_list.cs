@@ -257,7 +257,7 @@ namespace dravalio.schoolmaster.month_gongmun
 			}
 			foreach (string current in this.come_nae)
 			{
-				if (!(current == ""))
+				if (current != "")
 				{
 					// A record is head char + title, then person, file name and status, separated
 					// by 'コ'. Status "1" shows as 완료 and anything else as 진행. Records with fewer
@@ -267,12 +267,12 @@ namespace dravalio.schoolmaster.month_gongmun
 						'コ'
 					});
 					string value = "진행";
-					string a = current[0].ToString();
-					if (a == "◆" || a == "☎" || a == "★" || a == "♠")
+					string head = current[0].ToString();
+					if (head == "◆" || head == "☎" || head == "★" || head == "♠")
 					{
 						if (array.Length >= 4)
 						{
-							if (array[3].ToString() == "1")
+							if (array[3] == "1")
 							{
 								value = "완료";
 							}
@@ -292,7 +292,7 @@ namespace dravalio.schoolmaster.month_gongmun
 				if (this.dataGridView1[2, i].FormattedValue.ToString() == "완료")
 				{
 					// Only the three visible columns are tinted; column 3 is hidden.
-					this.dataGridView1[0, i].Style.BackColor = (this.dataGridView1[1, i].Style.BackColor = (this.dataGridView1[2, i].Style.BackColor = Color.PaleGoldenrod));
+					this.dataGridView1[0, i].Style.BackColor = this.dataGridView1[1, i].Style.BackColor = this.dataGridView1[2, i].Style.BackColor = Color.PaleGoldenrod;
 				}
 			}
 		}
@@ -302,7 +302,7 @@ namespace dravalio.schoolmaster.month_gongmun
 			this.dataGridView1.Rows.Clear();
 			foreach (string current in this.come_nae)
 			{
-				if (!(current == ""))
+				if (current != "")
 				{
 					string[] array = current.Split(new char[]
 					{
@@ -577,7 +577,7 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				'レ'
 			}));
-			List<string> list2 = new List<string>();
+			List<string> unchanged = new List<string>();
 			for (int i = 0; i < this.dataGridView1.RowCount; i++)
 			{
 				try
@@ -599,10 +599,10 @@ namespace dravalio.schoolmaster.month_gongmun
 					}
 					else if (this.headd == "◆" || this.headd == "☎" || this.headd == "★" || this.headd == "♠")
 					{
-						string text2 = "1";
+						string status = "1";
 						if (this.dataGridView1[2, i].FormattedValue.ToString() == "진행")
 						{
-							text2 = "0";
+							status = "0";
 						}
 						// In a gongmun record the file name comes before the status, while in the
 						// grid the status is column 2 and the file name column 3. Field order must
@@ -616,7 +616,7 @@ namespace dravalio.schoolmaster.month_gongmun
 							"コ",
 							this.dataGridView1[3, i].FormattedValue.ToString(),
 							"コ",
-							text2
+							status
 						});
 					}
 					// The characters $ & " ' \ and + are stripped before the comparison, so a row
@@ -630,7 +630,7 @@ namespace dravalio.schoolmaster.month_gongmun
 						}
 						else
 						{
-							list2.Add(text);
+							unchanged.Add(text);
 						}
 					}
 				}
@@ -641,7 +641,7 @@ namespace dravalio.schoolmaster.month_gongmun
 			string kinds = this.headd == "▶" ? "▶" : ("◆☎★♠".Contains(this.headd) ? "◆☎★♠" : "");
 			foreach (string current in list)
 			{
-				if (!list2.Contains(current) && (current == "" || kinds.IndexOf(current[0]) != -1))
+				if (!unchanged.Contains(current) && (current == "" || kinds.IndexOf(current[0]) != -1))
 				{
 					this.outnae.Add(current);
 				}
@@ -725,32 +725,32 @@ namespace dravalio.schoolmaster.month_gongmun
 			else if (this.headd == "◆" || this.headd == "☎" || this.headd == "★" || this.headd == "♠")
 			{
 				string text = "1";
-				bool flag = false;
+				bool cached = false;
 				if (this.dataGridView1[2, num].FormattedValue.ToString() == "진행")
 				{
 					text = "0";
 				}
-				string text2 = this.dataGridView1[3, num].FormattedValue.ToString();
-				string text3 = string.Concat(new string[]
+				string filename = this.dataGridView1[3, num].FormattedValue.ToString();
+				string record = string.Concat(new string[]
 				{
 					this.headd,
 					this.dataGridView1[0, num].FormattedValue.ToString(),
 					"コ",
 					this.dataGridView1[1, num].FormattedValue.ToString(),
 					"コ",
-					text2,
+					filename,
 					"コ",
 					text
 				});
-				string text4 = "";
+				string detail = "";
 				// read_morefile_fromweb_name and read_morefile_fromweb_nae are parallel lists: the
 				// same index holds a file name and its detail text. Every add or remove must touch
 				// both lists together.
-				int num2 = this.read_morefile_fromweb_name.IndexOf(text2);
-				if (num2 == -1)
+				int cache_idx = this.read_morefile_fromweb_name.IndexOf(filename);
+				if (cache_idx == -1)
 				{
-					text4 = this.read_morefile_nae_from_web(this.dataGridView1[3, num].FormattedValue.ToString());
-					if (text4 == "ロ")
+					detail = this.read_morefile_nae_from_web(this.dataGridView1[3, num].FormattedValue.ToString());
+					if (detail == "ロ")
 					{
 						this.show_popup_message("웹으로 부터 정보를 읽어오는 데 실패했습니다. 인터넷 연결을 확인 후 다시 시도해 보세요.", kjuclass.Form1.image_selection.Error);
 						return;
@@ -758,13 +758,13 @@ namespace dravalio.schoolmaster.month_gongmun
 				}
 				else
 				{
-					text4 = this.read_morefile_fromweb_nae[num2];
-					flag = true;
+					detail = this.read_morefile_fromweb_nae[cache_idx];
+					cached = true;
 				}
 				pop_input_gongmun pop_input_gongmun = new pop_input_gongmun();
 				pop_input_gongmun.Mmdd = this.mmdd;
-				pop_input_gongmun.Come_nae = text3;
-				pop_input_gongmun.Come_naemore = text4;
+				pop_input_gongmun.Come_nae = record;
+				pop_input_gongmun.Come_naemore = detail;
 				pop_input_gongmun.Edit_mode = true;
 				pop_input_gongmun.Headd = this.headd;
 				if (pop_input_gongmun.ShowDialog() == DialogResult.OK)
@@ -773,27 +773,22 @@ namespace dravalio.schoolmaster.month_gongmun
 					// from the pending uploads, and the old "name ム detail" entry leaves
 					// more_naelist and the cache before the new one is added. This keeps IndexOf
 					// from finding a stale entry.
-					if (flag)
+					if (cached)
 					{
-						using (List<string>.Enumerator enumerator = pop_input_gongmun.Dell_files_list.GetEnumerator())
+						foreach (string item in pop_input_gongmun.Dell_files_list)
 						{
-							while (enumerator.MoveNext())
+							int upload_idx = this.upload_web_filelist.IndexOf(item);
+							if (upload_idx != -1)
 							{
-								string item = enumerator.Current;
-								int num3 = this.upload_web_filelist.IndexOf(item);
-								if (num3 != -1)
-								{
-									this.upload_web_filelist.RemoveAt(num3);
-								}
+								this.upload_web_filelist.RemoveAt(upload_idx);
 							}
 						}
-						string text5 = this.read_morefile_fromweb_name[num2] + "ム" + this.read_morefile_fromweb_nae[num2];
-						this.more_naelist.Remove(text5);
-						this.read_morefile_fromweb_nae.RemoveAt(num2);
-						this.read_morefile_fromweb_name.RemoveAt(num2);
+						this.more_naelist.Remove(this.read_morefile_fromweb_name[cache_idx] + "ム" + this.read_morefile_fromweb_nae[cache_idx]);
+						this.read_morefile_fromweb_nae.RemoveAt(cache_idx);
+						this.read_morefile_fromweb_name.RemoveAt(cache_idx);
 					}
-					string newnae2 = pop_input_gongmun.Done_nae;
-					this.edit_datagridview_gongmun(num, newnae2);
+					string newnae = pop_input_gongmun.Done_nae;
+					this.edit_datagridview_gongmun(num, newnae);
 					this.inptu_more_files(pop_input_gongmun.Done_naemore);
 					this.input_up_filelist(pop_input_gongmun.Upload_files);
 					this.input_dell_files(pop_input_gongmun.Dell_files);
@@ -830,38 +825,38 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				'.'
 			});
-			string text = array[0];
-			string text2 = this.g_server + morefilename.Substring(0, 2) + "/" + morefilename;
-			if (webham.file_exist(text2))
+			string month = array[0];
+			string url = this.g_server + morefilename.Substring(0, 2) + "/" + morefilename;
+			if (webham.file_exist(url))
 			{
-				string text3 = webham.get_web_textfile_loadingform(text2, System.Text.Encoding.UTF8);
+				string nae = webham.get_web_textfile_loadingform(url, System.Text.Encoding.UTF8);
 				dravalio.g_siilsu_get.Form1 form = new dravalio.g_siilsu_get.Form1(1);
-				if (form.isokreceive(text3))
+				if (form.isokreceive(nae))
 				{
-					return text3;
+					return nae;
 				}
 				return "ロ";
 			}
 			else
 			{
-				text2 = string.Concat(new string[]
+				url = string.Concat(new string[]
 				{
 					this.g_server,
-					text,
+					month,
 					"/",
-					text.Substring(0, Math.Min(2, text.Length)),
+					month.Substring(0, Math.Min(2, month.Length)),
 					"/",
 					morefilename
 				});
-				if (!webham.file_exist(text2))
+				if (!webham.file_exist(url))
 				{
 					return "ロ";
 				}
-				string text3 = webham.get_web_textfile_loadingform(text2, System.Text.Encoding.UTF8);
+				string nae = webham.get_web_textfile_loadingform(url, System.Text.Encoding.UTF8);
 				dravalio.g_siilsu_get.Form1 form = new dravalio.g_siilsu_get.Form1(1);
-				if (form.isokreceive(text3))
+				if (form.isokreceive(nae))
 				{
-					return text3;
+					return nae;
 				}
 				return "ロ";
 			}
@@ -896,8 +891,8 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				'コ'
 			});
-			string a = newnae[0].ToString();
-			if (array.Length >= 4 && (a == "◆" || a == "☎" || a == "★" || a == "♠"))
+			string head = newnae[0].ToString();
+			if (array.Length >= 4 && (head == "◆" || head == "☎" || head == "★" || head == "♠"))
 			{
 				// When an edit changes the detail file name, the old name is queued for deletion
 				// on the server, with no duplicates.
@@ -906,14 +901,14 @@ namespace dravalio.schoolmaster.month_gongmun
 				{
 					this.dell_web_filelist.Add(value);
 				}
-				string value2 = "진행";
+				string status = "진행";
 				if (array[3] == "1")
 				{
-					value2 = "완료";
+					status = "완료";
 				}
 				this.dataGridView1[0, idx].Value = array[0].Substring(1);
 				this.dataGridView1[1, idx].Value = array[1];
-				this.dataGridView1[2, idx].Value = value2;
+				this.dataGridView1[2, idx].Value = status;
 				this.dataGridView1[3, idx].Value = array[2];
 			}
 		}
@@ -941,10 +936,10 @@ namespace dravalio.schoolmaster.month_gongmun
 			}
 			else if (this.headd == "▶")
 			{
-				string text2 = this.dataGridView1[1, num].FormattedValue.ToString();
+				string kind = this.dataGridView1[1, num].FormattedValue.ToString();
 				// Leave-type entries are confirmed as "name(type)". Other entries also show
 				// columns 2 and 3, as "name(type:destination,time)".
-				if (text2 == "연가" || text2 == "병가" || text2 == "공가" || text2 == "특별휴가" || text2.Contains("41조"))
+				if (kind == "연가" || kind == "병가" || kind == "공가" || kind == "특별휴가" || kind.Contains("41조"))
 				{
 					text = this.dataGridView1[0, num].FormattedValue.ToString() + "(" + this.dataGridView1[1, num].FormattedValue.ToString() + ")";
 				}
@@ -963,8 +958,7 @@ namespace dravalio.schoolmaster.month_gongmun
 					});
 				}
 			}
-			string text3 = "《 " + text + " 》";
-			kjuclass.Form1 form = new kjuclass.Form1(2, true, text3 + "을 삭제하시겠습니까?  ", "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center)
+			kjuclass.Form1 form = new kjuclass.Form1(2, true, "《 " + text + " 》" + "을 삭제하시겠습니까?  ", "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center)
 			{
 				kju_margin_x = 20,
 				kju_image_view = true,
@@ -979,20 +973,20 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				if (this.headd == "◆" || this.headd == "☎" || this.headd == "★" || this.headd == "♠")
 				{
-					string text4 = this.dataGridView1[3, num].FormattedValue.ToString();
-					if (!this.dell_web_filelist.Contains(text4))
+					string filename = this.dataGridView1[3, num].FormattedValue.ToString();
+					if (!this.dell_web_filelist.Contains(filename))
 					{
-						this.dell_web_filelist.Add(text4);
+						this.dell_web_filelist.Add(filename);
 					}
 					string input = "";
-					int num2 = this.read_morefile_fromweb_name.IndexOf(text4);
-					if (num2 == -1)
+					int cache_idx = this.read_morefile_fromweb_name.IndexOf(filename);
+					if (cache_idx == -1)
 					{
-						input = this.read_morefile_nae_from_web(text4);
+						input = this.read_morefile_nae_from_web(filename);
 					}
 					else
 					{
-						input = this.read_morefile_fromweb_nae[num2];
+						input = this.read_morefile_fromweb_nae[cache_idx];
 					}
 					// The detail text is split on 'ヲ'. Fields 1 and 2 are lists separated by 'レ',
 					// and each entry is a 'コ' pair. Only entries whose first part is a bare file
@@ -1005,23 +999,22 @@ namespace dravalio.schoolmaster.month_gongmun
 					});
 					if (array.Length >= 2)
 					{
-						string[] array2 = array[1].Split(new char[]
+						string[] entries = array[1].Split(new char[]
 						{
 							'レ'
 						});
-						for (int i = 0; i < array2.Length; i++)
+						foreach (string entry in entries)
 						{
-							string text5 = array2[i];
-							string[] array3 = text5.Split(new char[]
+							string[] pair = entry.Split(new char[]
 							{
 								'コ'
 							});
-							if (array3.Length >= 2)
+							if (pair.Length >= 2)
 							{
-								string path = array3[0];
+								string path = pair[0];
 								if (System.IO.Path.GetFileName(path) == path)
 								{
-									string item = array3[1];
+									string item = pair[1];
 									if (!this.dell_web_filelist.Contains(item))
 									{
 										this.dell_web_filelist.Add(item);
@@ -1032,26 +1025,25 @@ namespace dravalio.schoolmaster.month_gongmun
 					}
 					if (array.Length >= 3)
 					{
-						string[] array4 = array[2].Split(new char[]
+						string[] entries = array[2].Split(new char[]
 						{
 							'レ'
 						});
-						for (int i = 0; i < array4.Length; i++)
+						foreach (string entry in entries)
 						{
-							string text6 = array4[i];
-							string[] array5 = text6.Split(new char[]
+							string[] pair = entry.Split(new char[]
 							{
 								'コ'
 							});
-							if (array5.Length >= 2)
+							if (pair.Length >= 2)
 							{
-								string path2 = array5[0];
-								if (System.IO.Path.GetFileName(path2) == path2)
+								string path = pair[0];
+								if (System.IO.Path.GetFileName(path) == path)
 								{
-									string item2 = array5[1];
-									if (!this.dell_web_filelist.Contains(item2))
+									string item = pair[1];
+									if (!this.dell_web_filelist.Contains(item))
 									{
-										this.dell_web_filelist.Add(item2);
+										this.dell_web_filelist.Add(item);
 									}
 								}
 							}
@@ -1098,8 +1090,8 @@ namespace dravalio.schoolmaster.month_gongmun
 				pop_input_gongmun.Headd = this.headd;
 				if (pop_input_gongmun.ShowDialog() == DialogResult.OK)
 				{
-					string inn2 = pop_input_gongmun.Done_nae;
-					this.input_datagridview_list(inn2);
+					string inn = pop_input_gongmun.Done_nae;
+					this.input_datagridview_list(inn);
 					this.inptu_more_files(pop_input_gongmun.Done_naemore);
 					this.input_up_filelist(pop_input_gongmun.Upload_files);
 					string[] array = pop_input_gongmun.Done_naemore.Split(new char[]
@@ -1116,7 +1108,7 @@ namespace dravalio.schoolmaster.month_gongmun
 
 		private void input_datagridview_list(string inn)
 		{
-			if (!(inn == ""))
+			if (inn != "")
 			{
 				string[] array = inn.Split(new char[]
 				{
@@ -1136,7 +1128,7 @@ namespace dravalio.schoolmaster.month_gongmun
 				if (array.Length >= 4 && (this.headd == "◆" || this.headd == "☎" || this.headd == "★" || this.headd == "♠"))
 				{
 					string value = "진행";
-					if (array[3].ToString() == "1")
+					if (array[3] == "1")
 					{
 						value = "완료";
 					}
@@ -1152,7 +1144,7 @@ namespace dravalio.schoolmaster.month_gongmun
 					{
 						if (this.dataGridView1[2, i].FormattedValue.ToString() == "완료")
 						{
-							this.dataGridView1[0, i].Style.BackColor = (this.dataGridView1[1, i].Style.BackColor = (this.dataGridView1[2, i].Style.BackColor = Color.PaleGoldenrod));
+							this.dataGridView1[0, i].Style.BackColor = this.dataGridView1[1, i].Style.BackColor = this.dataGridView1[2, i].Style.BackColor = Color.PaleGoldenrod;
 						}
 					}
 				}
@@ -1175,7 +1167,7 @@ namespace dravalio.schoolmaster.month_gongmun
 
 		private void inptu_more_files(string a)
 		{
-			if (!(a == ""))
+			if (a != "")
 			{
 				if (!this.more_naelist.Contains(a))
 				{
@@ -1215,60 +1207,55 @@ namespace dravalio.schoolmaster.month_gongmun
 				return;
 			}
 			string text = "1";
-			bool flag = false;
+			bool cached = false;
 			if (this.dataGridView1[2, num].FormattedValue.ToString() == "진행")
 			{
 				text = "0";
 			}
-			string text2 = this.dataGridView1[3, num].FormattedValue.ToString();
-			string text3 = string.Concat(new string[]
+			string filename = this.dataGridView1[3, num].FormattedValue.ToString();
+			string record = string.Concat(new string[]
 			{
 				this.headd,
 				this.dataGridView1[0, num].FormattedValue.ToString(),
 				"コ",
 				this.dataGridView1[1, num].FormattedValue.ToString(),
 				"コ",
-				text2,
+				filename,
 				"コ",
 				text
 			});
-			string text4 = "";
-			int num2 = this.read_morefile_fromweb_name.IndexOf(text2);
-			if (num2 == -1)
+			string detail = "";
+			int cache_idx = this.read_morefile_fromweb_name.IndexOf(filename);
+			if (cache_idx == -1)
 			{
-				text4 = this.read_morefile_nae_from_web(this.dataGridView1[3, num].FormattedValue.ToString());
+				detail = this.read_morefile_nae_from_web(this.dataGridView1[3, num].FormattedValue.ToString());
 			}
 			else
 			{
-				text4 = this.read_morefile_fromweb_nae[num2];
-				flag = true;
+				detail = this.read_morefile_fromweb_nae[cache_idx];
+				cached = true;
 			}
 			pop_input_gongmun_view pop_input_gongmun_view = new pop_input_gongmun_view();
 			pop_input_gongmun_view.Mmdd = this.mmdd;
-			pop_input_gongmun_view.Come_nae = text3;
-			pop_input_gongmun_view.Come_naemore = text4;
+			pop_input_gongmun_view.Come_nae = record;
+			pop_input_gongmun_view.Come_naemore = detail;
 			pop_input_gongmun_view.G_server = this.g_server;
 			pop_input_gongmun_view.Headd = this.headd;
 			if (pop_input_gongmun_view.ShowDialog() == DialogResult.OK)
 			{
-				if (flag)
+				if (cached)
 				{
-					using (List<string>.Enumerator enumerator = pop_input_gongmun_view.Dell_files_list.GetEnumerator())
+					foreach (string item in pop_input_gongmun_view.Dell_files_list)
 					{
-						while (enumerator.MoveNext())
+						int upload_idx = this.upload_web_filelist.IndexOf(item);
+						if (upload_idx != -1)
 						{
-							string item = enumerator.Current;
-							int num3 = this.upload_web_filelist.IndexOf(item);
-							if (num3 != -1)
-							{
-								this.upload_web_filelist.RemoveAt(num3);
-							}
+							this.upload_web_filelist.RemoveAt(upload_idx);
 						}
 					}
-					string text5 = this.read_morefile_fromweb_name[num2] + "ム" + this.read_morefile_fromweb_nae[num2];
-					this.more_naelist.Remove(text5);
-					this.read_morefile_fromweb_nae.RemoveAt(num2);
-					this.read_morefile_fromweb_name.RemoveAt(num2);
+					this.more_naelist.Remove(this.read_morefile_fromweb_name[cache_idx] + "ム" + this.read_morefile_fromweb_nae[cache_idx]);
+					this.read_morefile_fromweb_nae.RemoveAt(cache_idx);
+					this.read_morefile_fromweb_name.RemoveAt(cache_idx);
 				}
 				string newnae = pop_input_gongmun_view.Done_nae;
 				this.edit_datagridview_gongmun(num, newnae);
@@ -1286,10 +1273,10 @@ namespace dravalio.schoolmaster.month_gongmun
 				string done_gongmun_morefile = pop_input_gongmun_view.Done_gongmun_morefile;
 				if (done_gongmun_morefile != "")
 				{
-					string text6 = done_gongmun_morefile.Substring(1);
+					string bare_name = done_gongmun_morefile.Substring(1);
 					for (int i = 0; i < this.done_gongmun_morefilename.Count; i++)
 					{
-						if (this.done_gongmun_morefilename[i].Substring(1) == text6)
+						if (this.done_gongmun_morefilename[i].Substring(1) == bare_name)
 						{
 							this.done_gongmun_morefilename.RemoveAt(i);
 							break;
@@ -1307,9 +1294,9 @@ namespace dravalio.schoolmaster.month_gongmun
 			pop_input_gongmun_view.Dispose();
 		}
 
-		private void show_popup_message(string aa, kjuclass.Form1.image_selection icon)
+		private void show_popup_message(string message, kjuclass.Form1.image_selection icon)
 		{
-			kjuclass.Form1 form = new kjuclass.Form1(1, true, aa, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center)
+			kjuclass.Form1 form = new kjuclass.Form1(1, true, message, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center)
 			{
 				kju_margin_x = 20,
 				kju_image_view = true,
