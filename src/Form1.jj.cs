@@ -55,17 +55,16 @@ namespace dravalio.schoolmaster.month_gongmun
             string tweekt = "";
 
             OleDbConnection conn = new OleDbConnection();
-            conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + "sm_md.mdb";
+            conn.ConnectionString = ConStr;
             conn.Open();
 
             OleDbCommand cmd = new OleDbCommand("Select atweek From sm_mdm Where amd = ?", conn);
             cmd.Parameters.AddWithValue("?", sm);
             OleDbDataReader rd = cmd.ExecuteReader();
             // Only the first matching row is used; no match returns an empty string.
-            while (rd.Read())
+            if (rd.Read())
             {
                 tweekt = rd[0].ToString();
-                break;
             }
             rd.Close();
             conn.Close();

@@ -71,10 +71,10 @@ namespace dravalio.schoolmaster.month_gongmun
             string nae = click_label[1, clicl_row_idx].FormattedValue.ToString();
             if (mymode && headd == "▶")
             {
-                string[] aaa = nae.Split('コ');
-                if (aaa.Length >= 4 && aaa[1].Contains("41조"))
+                string[] fields = nae.Split('コ');
+                if (fields.Length >= 4 && fields[1].Contains("41조"))
                 {
-                    nae = "▶" + username + "コ" + aaa[1] + "コ" + aaa[2] + "コ" + aaa[3];
+                    nae = "▶" + username + "コ" + fields[1] + "コ" + fields[2] + "コ" + fields[3];
                 }
             }
             string to_tag = pick_date_tag();

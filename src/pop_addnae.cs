@@ -119,7 +119,7 @@ namespace dravalio.schoolmaster.month_gongmun
 			List<string> list = new List<string>();
 			if (this.editmode)
 			{
-				foreach (string s in this.nownae.Split(new char[] { 'レ' }))
+				foreach (string s in this.nownae.Split('レ'))
 				{
 					if (s != "")
 					{
@@ -132,14 +132,14 @@ namespace dravalio.schoolmaster.month_gongmun
 
 		private void pop_addnae_Load(object sender, EventArgs e)
 		{
-			string[] array = this.mmdd.Split(new char[] { '.' });
+			string[] md = this.mmdd.Split('.');
 			if (this.gongji)
 			{
 				this.Text = this.mmdd + " 공지사항";
 			}
-			else if (array.Length == 2)
+			else if (md.Length == 2)
 			{
-				this.Text = array[0] + "월 " + array[1] + "일 " + this.yuil + "요일 일정 추가";
+				this.Text = md[0] + "월 " + md[1] + "일 " + this.yuil + "요일 일정 추가";
 			}
 			else
 			{

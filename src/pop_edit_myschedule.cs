@@ -61,9 +61,9 @@ namespace dravalio.schoolmaster.month_gongmun
 		private void pop_edit_myschedule_Load(object sender, EventArgs e)
 		{
 			// "12.5" with yuil "토" gives "12월 5일 토요일 일정 수정".
-			string[] array = this.mmdd.Split(new char[] { '.' });
-			this.Text = array[0] + "월 " + array[1] + "일 " + this.yuil + "요일 일정 수정";
-			this.textBox1.Text = this.come_nae.Split(new char[] { 'コ' })[0].Substring(1);
+			string[] md = this.mmdd.Split('.');
+			this.Text = md[0] + "월 " + md[1] + "일 " + this.yuil + "요일 일정 수정";
+			this.textBox1.Text = this.come_nae.Split('コ')[0].Substring(1);
 		}
 
 		private void button1_Click(object sender, EventArgs e)

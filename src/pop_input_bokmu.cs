@@ -29,14 +29,11 @@ namespace dravalio.schoolmaster.month_gongmun
 			this.gigan_use = false;
 			this.label5.Visible = false;
 			this.dateTimePicker1.Visible = false;
-			string[] array = nownae.Split(new char[]
-			{
-				'コ'
-			});
-			this.textBox1.Text = array[0].Substring(1);
-			this.comboBox1.Text = array[1];
-			this.textBox2.Text = array[2];
-			this.textBox3.Text = array[3];
+			string[] fields = nownae.Split('コ');
+			this.textBox1.Text = fields[0].Substring(1);
+			this.comboBox1.Text = fields[1];
+			this.textBox2.Text = fields[2];
+			this.textBox3.Text = fields[3];
 		}
 
 		public string Mmdd
@@ -95,12 +92,9 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				this.textBox1.Text = inicls.IniControl.getIni(@".\usd.ini", "login", "name");
 			}
-			string[] array = this.mmdd.Split(new char[]
-			{
-				'.'
-			});
+			string[] md = this.mmdd.Split('.');
 			// The notice ("3월") has no day, so it takes no period either.
-			if (array.Length != 2)
+			if (md.Length != 2)
 			{
 				this.gigan_use = false;
 				this.label5.Visible = false;
@@ -109,8 +103,8 @@ namespace dravalio.schoolmaster.month_gongmun
 			if (this.gigan_use)
 			{
 				int year = DateTime.Today.Year;
-				int month = int.Parse(array[0]);
-				this.start = new DateTime(year, month, Math.Min(int.Parse(array[1]), DateTime.DaysInMonth(year, month)));
+				int month = int.Parse(md[0]);
+				this.start = new DateTime(year, month, Math.Min(int.Parse(md[1]), DateTime.DaysInMonth(year, month)));
 				this.dateTimePicker1.MinDate = this.start;
 				this.dateTimePicker1.Value = this.start;
 				this.dateTimePicker1.Checked = false;
@@ -126,17 +120,7 @@ namespace dravalio.schoolmaster.month_gongmun
 				form.Dispose();
 				return;
 			}
-			this.newnae = string.Concat(new string[]
-			{
-				"▶",
-				this.textBox1.Text.Trim(),
-				"コ",
-				this.comboBox1.Text.Trim(),
-				"コ",
-				this.textBox2.Text.Trim(),
-				"コ",
-				this.textBox3.Text.Trim()
-			});
+			this.newnae = "▶" + this.textBox1.Text.Trim() + "コ" + this.comboBox1.Text.Trim() + "コ" + this.textBox2.Text.Trim() + "コ" + this.textBox3.Text.Trim();
 			this.gigan = "";
 			if (this.gigan_use && this.dateTimePicker1.Checked && this.dateTimePicker1.Value.Date > this.start)
 			{

@@ -171,59 +171,41 @@ namespace dravalio.schoolmaster.month_gongmun
 				this.key = DateTime.Now.ToString("yyMMddHHmmss") + this.userkey;
 				return;
 			}
-			string[] array = this.come_nae.Split(new char[]
-			{
-				'コ'
-			});
-			this.textBox1.Text = array[0].Substring(1);
-			this.textBox2.Text = array[1];
-			this.key = array[2];
+			string[] fields = this.come_nae.Split('コ');
+			this.textBox1.Text = fields[0].Substring(1);
+			this.textBox2.Text = fields[1];
+			this.key = fields[2];
 			// Another user's document: only its done field is theirs to change, and not its files.
 			this.textBox1.ReadOnly = this.textBox2.ReadOnly = this.textBox3.ReadOnly = this.key.Substring(12) != this.userkey;
 			this.button3.Enabled = this.button4.Enabled = !this.textBox1.ReadOnly;
-			this.checkBox1.Checked = (array[3] == "1");
+			this.checkBox1.Checked = fields[3] == "1";
 			// "#0" (no detail yet) and "ロ" have no 'ヲ' and leave the detail empty.
-			string[] array2 = this.come_naemore.Split(new char[]
-			{
-				'ヲ'
-			});
-			if (array2.Length < 2)
+			string[] detail = this.come_naemore.Split('ヲ');
+			if (detail.Length < 2)
 			{
 				return;
 			}
-			this.textBox3.Text = array2[0];
-			foreach (string current in array2[1].Split(new char[]
+			this.textBox3.Text = detail[0];
+			foreach (string file in detail[1].Split('レ'))
 			{
-				'レ'
-			}))
-			{
-				if (current.Contains("コ"))
+				if (file.Contains("コ"))
 				{
-					this.files.Add(current);
-					this.listBox1.Items.Add(current.Split(new char[]
-					{
-						'コ'
-					})[0]);
+					this.files.Add(file);
+					this.listBox1.Items.Add(file.Split('コ')[0]);
 				}
 			}
-			if (array2.Length >= 3)
+			if (detail.Length >= 3)
 			{
-				this.others = array2[2];
+				this.others = detail[2];
 			}
-			if (array2.Length >= 4)
+			if (detail.Length >= 4)
 			{
 				// The owner's own reply is handed back so saving keeps it.
-				foreach (string current2 in array2[3].Split(new char[]
+				foreach (string reply in detail[3].Split('レ'))
 				{
-					'レ'
-				}))
-				{
-					if (current2.Split(new char[]
+					if (reply.Split('コ')[0] == this.userkey)
 					{
-						'コ'
-					})[0] == this.userkey)
-					{
-						this.myreply = current2;
+						this.myreply = reply;
 					}
 				}
 			}
@@ -240,8 +222,8 @@ namespace dravalio.schoolmaster.month_gongmun
 		private void add_file(string path)
 		{
 			this.num++;
-			string text = pop_input_gongmun.queue_upload(path, this.userkey, this.num, this.upload_files);
-			this.files.Add(System.IO.Path.GetFileName(path) + "コ" + text);
+			string web = pop_input_gongmun.queue_upload(path, this.userkey, this.num, this.upload_files);
+			this.files.Add(System.IO.Path.GetFileName(path) + "コ" + web);
 			this.listBox1.Items.Add(System.IO.Path.GetFileName(path));
 		}
 
@@ -249,12 +231,12 @@ namespace dravalio.schoolmaster.month_gongmun
 		/// Queues a local file for upload as "local コ web" under a new web name (time + user key +
 		/// "_n" + extension) and returns the web name. Both document dialogs use it.
 		/// </summary>
-		internal static string queue_upload(string path, string userkey, int num, List<string> upload_files)
+		internal static string queue_upload(string path, string userkey, int no, List<string> upload_files)
 		{
-			string text = DateTime.Now.ToString("yyMMddHHmmss") + userkey + "_" + num.ToString() + System.IO.Path.GetExtension(path);
-			upload_files.Add(path + "コ" + text);
-			pop_input_gongmun.sent_files.Add(path + "コ" + text);
-			return text;
+			string web = DateTime.Now.ToString("yyMMddHHmmss") + userkey + "_" + no + System.IO.Path.GetExtension(path);
+			upload_files.Add(path + "コ" + web);
+			pop_input_gongmun.sent_files.Add(path + "コ" + web);
+			return web;
 		}
 
 		/// <summary>
@@ -264,18 +246,18 @@ namespace dravalio.schoolmaster.month_gongmun
 		/// </summary>
 		internal static void unqueue_file(string web, List<string> upload_files, List<string> dell_files, List<string> dell_files_list)
 		{
-			int num = upload_files.FindIndex((string x) => x.EndsWith(web));
-			if (num != -1)
+			int idx = upload_files.FindIndex(x => x.EndsWith(web));
+			if (idx != -1)
 			{
-				upload_files.RemoveAt(num);
+				upload_files.RemoveAt(idx);
 			}
 			else
 			{
 				dell_files.Add(web.Substring(1));
-				num = pop_input_gongmun.sent_files.FindIndex((string x) => x.EndsWith(web));
-				if (num != -1)
+				idx = pop_input_gongmun.sent_files.FindIndex(x => x.EndsWith(web));
+				if (idx != -1)
 				{
-					dell_files_list.Add(pop_input_gongmun.sent_files[num]);
+					dell_files_list.Add(pop_input_gongmun.sent_files[idx]);
 				}
 			}
 		}
@@ -287,10 +269,7 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				return;
 			}
-			string web = "コ" + this.files[selectedIndex].Split(new char[]
-			{
-				'コ'
-			})[1];
+			string web = "コ" + this.files[selectedIndex].Split('コ')[1];
 			pop_input_gongmun.unqueue_file(web, this.upload_files, this.dell_files, this.dell_files_list);
 			this.files.RemoveAt(selectedIndex);
 			this.listBox1.Items.RemoveAt(selectedIndex);
@@ -305,30 +284,11 @@ namespace dravalio.schoolmaster.month_gongmun
 				form.Dispose();
 				return;
 			}
-			this.done_nae = string.Concat(new string[]
-			{
-				this.headd,
-				this.textBox1.Text.Trim(),
-				"コ",
-				this.textBox2.Text.Trim(),
-				"コ",
-				this.key,
-				"コ",
-				this.checkBox1.Checked ? "1" : "0"
-			});
-			this.done_naemore = string.Concat(new string[]
-			{
-				this.key,
-				"ム",
-				this.textBox3.Text,
-				"ヲ",
-				string.Join("レ", this.files),
-				"ヲ",
-				this.others
-			});
+			this.done_nae = this.headd + this.textBox1.Text.Trim() + "コ" + this.textBox2.Text.Trim() + "コ" + this.key + "コ" + (this.checkBox1.Checked ? "1" : "0");
+			this.done_naemore = this.key + "ム" + this.textBox3.Text + "ヲ" + string.Join("レ", this.files) + "ヲ" + this.others;
 			if (this.myreply != "")
 			{
-				this.done_naemore = this.done_naemore + "ヲ" + this.myreply;
+				this.done_naemore += "ヲ" + this.myreply;
 			}
 			this.DialogResult = DialogResult.OK;
 		}

@@ -189,66 +189,48 @@ namespace dravalio.schoolmaster.month_gongmun
 		{
 			this.Text = this.headd + " " + this.mmdd + " 공문 보기";
 			this.userkey = inicls.IniControl.getIni(@".\usd.ini", "login", "id");
-			string[] array = this.come_nae.Split(new char[]
-			{
-				'コ'
-			});
-			this.label1.Text = array[0].Substring(1) + " (" + array[1] + ")";
-			this.key = array[2];
+			string[] fields = this.come_nae.Split('コ');
+			this.label1.Text = fields[0].Substring(1) + " (" + fields[1] + ")";
+			this.key = fields[2];
 			// "#0" (no detail yet) and "ロ" have no 'ヲ' and leave the detail empty.
-			string[] array2 = this.come_naemore.Split(new char[]
-			{
-				'ヲ'
-			});
-			if (array2.Length < 2)
+			string[] detail = this.come_naemore.Split('ヲ');
+			if (detail.Length < 2)
 			{
 				return;
 			}
-			this.body = array2[0];
-			this.textBox1.Text = array2[0];
-			this.owner_files = array2[1];
-			for (int i = 1; i < array2.Length && i <= 2; i++)
+			this.body = detail[0];
+			this.textBox1.Text = detail[0];
+			this.owner_files = detail[1];
+			for (int i = 1; i < detail.Length && i <= 2; i++)
 			{
-				foreach (string current in array2[i].Split(new char[]
+				foreach (string file in detail[i].Split('レ'))
 				{
-					'レ'
-				}))
-				{
-					if (current.Contains("コ"))
+					if (file.Contains("コ"))
 					{
 						if (i == 2)
 						{
-							this.others.Add(current);
+							this.others.Add(file);
 						}
-						this.files.Add(current);
-						this.listBox1.Items.Add(current.Split(new char[]
-						{
-							'コ'
-						})[0]);
+						this.files.Add(file);
+						this.listBox1.Items.Add(file.Split('コ')[0]);
 					}
 				}
 			}
-			if (array2.Length >= 4)
+			if (detail.Length >= 4)
 			{
-				foreach (string current2 in array2[3].Split(new char[]
+				foreach (string reply in detail[3].Split('レ'))
 				{
-					'レ'
-				}))
-				{
-					string[] array3 = current2.Split(new char[]
+					string[] key_text = reply.Split('コ');
+					if (key_text.Length >= 2)
 					{
-						'コ'
-					});
-					if (array3.Length >= 2)
-					{
-						if (array3[0] == this.userkey)
+						if (key_text[0] == this.userkey)
 						{
-							this.myreply = array3[1];
-							this.textBox2.Text = array3[1];
+							this.myreply = key_text[1];
+							this.textBox2.Text = key_text[1];
 						}
 						else
 						{
-							this.listBox2.Items.Add(array3[0] + ": " + array3[1]);
+							this.listBox2.Items.Add(key_text[0] + ": " + key_text[1]);
 						}
 					}
 				}
@@ -262,22 +244,16 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				return;
 			}
-			string text = this.files[selectedIndex].Split(new char[]
-			{
-				'コ'
-			})[1];
+			string web = this.files[selectedIndex].Split('コ')[1];
 			// A file is stored in the server folder named by the first two characters of its web
 			// name; one not uploaded yet opens from its local path.
-			string text2 = this.g_server + text.Substring(0, 2) + "/" + text;
-			int num = this.upload_files.FindIndex((string x) => x.EndsWith("コ" + text));
-			if (num != -1)
+			string path = this.g_server + web.Substring(0, 2) + "/" + web;
+			int idx = this.upload_files.FindIndex(x => x.EndsWith("コ" + web));
+			if (idx != -1)
 			{
-				text2 = this.upload_files[num].Split(new char[]
-				{
-					'コ'
-				})[0];
+				path = this.upload_files[idx].Split('コ')[0];
 			}
-			System.Diagnostics.Process.Start(text2);
+			System.Diagnostics.Process.Start(path);
 		}
 
 		private void button3_Click(object sender, EventArgs e)
@@ -291,8 +267,8 @@ namespace dravalio.schoolmaster.month_gongmun
 		private void add_file(string path)
 		{
 			this.num++;
-			string text = pop_input_gongmun.queue_upload(path, this.userkey, this.num, this.upload_files);
-			string item = System.IO.Path.GetFileName(path) + "コ" + text;
+			string web = pop_input_gongmun.queue_upload(path, this.userkey, this.num, this.upload_files);
+			string item = System.IO.Path.GetFileName(path) + "コ" + web;
 			this.others.Add(item);
 			this.files.Add(item);
 			this.listBox1.Items.Add(System.IO.Path.GetFileName(path));
@@ -306,13 +282,10 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				return;
 			}
-			string text = this.files[selectedIndex];
-			string web = "コ" + text.Split(new char[]
-			{
-				'コ'
-			})[1];
+			string file = this.files[selectedIndex];
+			string web = "コ" + file.Split('コ')[1];
 			// Only attachments this user added (web name = time + user key + "_n") can be removed.
-			if (!this.others.Contains(text) || !web.Substring(13).StartsWith(this.userkey + "_"))
+			if (!this.others.Contains(file) || !web.Substring(13).StartsWith(this.userkey + "_"))
 			{
 				kjuclass.Form1 form = new kjuclass.Form1(1, true, "내가 첨부한 파일만 삭제할 수 있습니다.", "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center) { kju_Parent_location = this.Location, kju_Parent_size = this.Size };
 				form.ShowDialog();
@@ -320,7 +293,7 @@ namespace dravalio.schoolmaster.month_gongmun
 				return;
 			}
 			pop_input_gongmun.unqueue_file(web, this.upload_files, this.dell_files, this.dell_files_list);
-			this.others.Remove(text);
+			this.others.Remove(file);
 			this.files.RemoveAt(selectedIndex);
 			this.listBox1.Items.RemoveAt(selectedIndex);
 			this.files_changed = true;
@@ -328,27 +301,18 @@ namespace dravalio.schoolmaster.month_gongmun
 
 		private void button1_Click(object sender, EventArgs e)
 		{
-			string text = this.textBox2.Text.Trim();
+			string reply = this.textBox2.Text.Trim();
 			this.done_nae = this.come_nae;
-			this.done_naemore = string.Concat(new string[]
+			this.done_naemore = this.key + "ム" + this.body + "ヲ" + this.owner_files + "ヲ" + string.Join("レ", this.others);
+			if (reply != "")
 			{
-				this.key,
-				"ム",
-				this.body,
-				"ヲ",
-				this.owner_files,
-				"ヲ",
-				string.Join("レ", this.others)
-			});
-			if (text != "")
-			{
-				this.done_naemore = this.done_naemore + "ヲ" + this.userkey + "コ" + text;
+				this.done_naemore += "ヲ" + this.userkey + "コ" + reply;
 			}
 			if (this.checkBox1.CheckState != CheckState.Indeterminate)
 			{
 				this.done_gongmun_morefile = (this.checkBox1.Checked ? "1" : "0") + this.key;
 			}
-			this.db_changed = (this.files_changed || text != this.myreply || this.done_gongmun_morefile != "");
+			this.db_changed = this.files_changed || reply != this.myreply || this.done_gongmun_morefile != "";
 			this.DialogResult = DialogResult.OK;
 		}
 
