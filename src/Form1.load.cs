@@ -194,28 +194,28 @@ namespace dravalio.schoolmaster.month_gongmun
             }
             OleDbCommand di = new OleDbCommand("select * into sm_mdm from sm_md", Conn);
             di.ExecuteNonQuery();
-            OleDbCommand od1231 = new OleDbCommand("Select mdno From sm_md Where ay = '일' order by mdno", Conn);
-            OleDbDataReader odr1231 = od1231.ExecuteReader();
-            odr1231.Read();
-            string mdno1this = odr1231[0].ToString();
-            odr1231.Close();
+            OleDbCommand od_first_sunday = new OleDbCommand("Select mdno From sm_md Where ay = '일' order by mdno", Conn);
+            OleDbDataReader odr_sunday = od_first_sunday.ExecuteReader();
+            odr_sunday.Read();
+            string mdno_first_sunday = odr_sunday[0].ToString();
+            odr_sunday.Close();
             int weeknum = 2;
-            if (mdno1this == "1")
+            if (mdno_first_sunday == "1")
             {
                 weeknum = 1;
             }
 
-            OleDbCommand od1232 = new OleDbCommand("Select mdno From sm_md Where ay = '일' order by mdno", Conn);
-               odr1231 = od1232.ExecuteReader();
-            while (odr1231.Read())
+            OleDbCommand od_sundays = new OleDbCommand("Select mdno From sm_md Where ay = '일' order by mdno", Conn);
+               odr_sunday = od_sundays.ExecuteReader();
+            while (odr_sunday.Read())
             {
                 OleDbCommand doo = new OleDbCommand("update sm_mdm set atweek = ? where mdno = ?", Conn);
                 doo.Parameters.AddWithValue("?", weeknum);
-                doo.Parameters.AddWithValue("?", odr1231[0]);
+                doo.Parameters.AddWithValue("?", odr_sunday[0]);
                 doo.ExecuteNonQuery();
                 weeknum++;
             }
-            odr1231.Close();
+            odr_sunday.Close();
 
             Conn.Close();
         }

@@ -494,33 +494,33 @@ namespace dravalio.schoolmaster.month_gongmun
         private string read_filenae4_php_form(string dirfromschool1, string dirfromschool2, string dirfromschool3, string dirfromschool4)
         {
             dravalio.web_hamsu.Form1 frmweb = new dravalio.web_hamsu.Form1(1);
-            string sqds = frmweb.read_web_textfile4_nae(dirfromschool1, dirfromschool2, dirfromschool3, dirfromschool4);
+            string nae = frmweb.read_web_textfile4_nae(dirfromschool1, dirfromschool2, dirfromschool3, dirfromschool4);
             frmweb.Dispose();
-            return sqds;
+            return nae;
         }
 
         private string read_filenae5_php_form(string dirfromschool1, string dirfromschool2, string dirfromschool3, string dirfromschool4, string dirfromschool5)
         {
             dravalio.web_hamsu.Form1 frmweb = new dravalio.web_hamsu.Form1(1);
-            string sqds = frmweb.read_web_textfile5_nae(dirfromschool1, dirfromschool2, dirfromschool3, dirfromschool4, dirfromschool5);
+            string nae = frmweb.read_web_textfile5_nae(dirfromschool1, dirfromschool2, dirfromschool3, dirfromschool4, dirfromschool5);
             frmweb.Dispose();
-            return sqds;
+            return nae;
         }
 
         private string read_filenae6_php_form(string dirfromschool1, string dirfromschool2, string dirfromschool3, string dirfromschool4, string dirfromschool5, string dirfromschool6)
         {
             dravalio.web_hamsu.Form1 frmweb = new dravalio.web_hamsu.Form1(1);
-            string sqds = frmweb.read_web_textfile6_nae(dirfromschool1, dirfromschool2, dirfromschool3, dirfromschool4, dirfromschool5, dirfromschool6);
+            string nae = frmweb.read_web_textfile6_nae(dirfromschool1, dirfromschool2, dirfromschool3, dirfromschool4, dirfromschool5, dirfromschool6);
             frmweb.Dispose();
-            return sqds;
+            return nae;
         }
 
         private string read_filenae7_php_form(string dirfromschool1, string dirfromschool2, string dirfromschool3, string dirfromschool4, string dirfromschool5, string dirfromschool6, string dirfromschool7)
         {
             dravalio.web_hamsu.Form1 frmweb = new dravalio.web_hamsu.Form1(1);
-            string sqds = frmweb.read_web_textfile7_nae(dirfromschool1, dirfromschool2, dirfromschool3, dirfromschool4, dirfromschool5, dirfromschool6, dirfromschool7);
+            string nae = frmweb.read_web_textfile7_nae(dirfromschool1, dirfromschool2, dirfromschool3, dirfromschool4, dirfromschool5, dirfromschool6, dirfromschool7);
             frmweb.Dispose();
-            return sqds;
+            return nae;
         }
         private void checkBox_donegomunng_CheckedChanged(object sender, System.EventArgs e)
         {
@@ -1160,18 +1160,18 @@ namespace dravalio.schoolmaster.month_gongmun
                 // not just the first.
                 if (ress != "ノ")
                 {
-                    string d22 = week_arr[startidx];
+                    string day_nae = week_arr[startidx];
 
-                    string dsd = "";
-                    List<string> aa = new List<string>(d22.Split('レ'));
-                    for (int i = 0; i < aa.Count; i++)
+                    string kept = "";
+                    List<string> entries = new List<string>(day_nae.Split('レ'));
+                    for (int i = 0; i < entries.Count; i++)
                     {
-                        if (aa[i] != nae)
-                            dsd = dsd + aa[i] + "レ";
+                        if (entries[i] != nae)
+                            kept = kept + entries[i] + "レ";
                     }
-                    dsd = dsd.TrimEnd('レ');
+                    kept = kept.TrimEnd('レ');
 
-                    week_arr[startidx] = dsd;
+                    week_arr[startidx] = kept;
                 }
             }
 
@@ -1179,9 +1179,9 @@ namespace dravalio.schoolmaster.month_gongmun
             {
                 // Appends to the target even if an equal entry is there. TrimStart handles a
                 // target day that was empty.
-                string r1kd = week_arr[endidx] + "レ" + nae;
-                r1kd = r1kd.TrimStart('レ');
-                week_arr[endidx] = r1kd;
+                string target_nae = week_arr[endidx] + "レ" + nae;
+                target_nae = target_nae.TrimStart('レ');
+                week_arr[endidx] = target_nae;
             }
 
             string mmm2 = "";
@@ -1276,10 +1276,10 @@ namespace dravalio.schoolmaster.month_gongmun
         {
             if (mymode && gv.RowCount > 0 && gv.SelectedCells.Count > 0)
             {
-                int mn = gv.SelectedCells[0].RowIndex;
-                string swx = gv[1, mn].FormattedValue.ToString();
-                if (swx.Length > 0)
-                    headd = swx[0].ToString();
+                int row = gv.SelectedCells[0].RowIndex;
+                string entry = gv[1, row].FormattedValue.ToString();
+                if (entry.Length > 0)
+                    headd = entry[0].ToString();
             }
         }
 
@@ -1288,10 +1288,10 @@ namespace dravalio.schoolmaster.month_gongmun
             string aa = "";
             if (gv.RowCount > 0 && gv.SelectedCells.Count > 0)
             {
-                int mn = gv.SelectedCells[0].RowIndex;
-                string swx = gv[1, mn].FormattedValue.ToString();
-                if (swx.Length > 0)
-                    aa = swx[0].ToString();
+                int row = gv.SelectedCells[0].RowIndex;
+                string entry = gv[1, row].FormattedValue.ToString();
+                if (entry.Length > 0)
+                    aa = entry[0].ToString();
             }
 
             return aa;
@@ -1301,11 +1301,11 @@ namespace dravalio.schoolmaster.month_gongmun
         {
             if (joungryu == "4" && dv.RowCount > 0 && dv.SelectedCells.Count > 0)
             {
-                int mn = dv.SelectedCells[0].RowIndex;
-                string swx = dv[1, mn].FormattedValue.ToString();
-                if (swx.Length > 0)
+                int row = dv.SelectedCells[0].RowIndex;
+                string entry = dv[1, row].FormattedValue.ToString();
+                if (entry.Length > 0)
                 {
-                    if (swx[0].ToString() == "☞")
+                    if (entry[0].ToString() == "☞")
                     {
                         //이게 헤드값이면 스킵.
                         return true;
