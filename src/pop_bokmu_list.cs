@@ -703,19 +703,19 @@ namespace dravalio.schoolmaster.month_gongmun
 
 		private void show_edit_form()
 		{
-			int num = this.dataGridView1.SelectedCells[0].RowIndex;
-			if (num == -1)
+			int row = this.dataGridView1.SelectedCells[0].RowIndex;
+			if (row == -1)
 			{
 				return;
 			}
 			if (this.headd == "▶")
 			{
-				pop_input_bokmu pop_input_bokmu = new pop_input_bokmu(this.headd + this.dataGridView1[0, num].FormattedValue.ToString() + "コ" + this.dataGridView1[1, num].FormattedValue.ToString() + "コ" + this.dataGridView1[2, num].FormattedValue.ToString() + "コ" + this.dataGridView1[3, num].FormattedValue.ToString());
+				pop_input_bokmu pop_input_bokmu = new pop_input_bokmu(this.headd + this.dataGridView1[0, row].FormattedValue.ToString() + "コ" + this.dataGridView1[1, row].FormattedValue.ToString() + "コ" + this.dataGridView1[2, row].FormattedValue.ToString() + "コ" + this.dataGridView1[3, row].FormattedValue.ToString());
 				pop_input_bokmu.Mmdd = this.mmdd;
 				if (pop_input_bokmu.ShowDialog() == DialogResult.OK)
 				{
 					string newnae = pop_input_bokmu.Newnae;
-					this.edit_datagridview_bokmu(num, newnae);
+					this.edit_datagridview_bokmu(row, newnae);
 					this.data_changed = true;
 					pop_input_bokmu.Dispose();
 					return;
@@ -724,23 +724,23 @@ namespace dravalio.schoolmaster.month_gongmun
 			}
 			else if (this.headd == "◆" || this.headd == "☎" || this.headd == "★" || this.headd == "♠")
 			{
-				string text = "1";
+				string status = "1";
 				bool cached = false;
-				if (this.dataGridView1[2, num].FormattedValue.ToString() == "진행")
+				if (this.dataGridView1[2, row].FormattedValue.ToString() == "진행")
 				{
-					text = "0";
+					status = "0";
 				}
-				string filename = this.dataGridView1[3, num].FormattedValue.ToString();
+				string filename = this.dataGridView1[3, row].FormattedValue.ToString();
 				string record = string.Concat(new string[]
 				{
 					this.headd,
-					this.dataGridView1[0, num].FormattedValue.ToString(),
+					this.dataGridView1[0, row].FormattedValue.ToString(),
 					"コ",
-					this.dataGridView1[1, num].FormattedValue.ToString(),
+					this.dataGridView1[1, row].FormattedValue.ToString(),
 					"コ",
 					filename,
 					"コ",
-					text
+					status
 				});
 				string detail = "";
 				// read_morefile_fromweb_name and read_morefile_fromweb_nae are parallel lists: the
@@ -749,7 +749,7 @@ namespace dravalio.schoolmaster.month_gongmun
 				int cache_idx = this.read_morefile_fromweb_name.IndexOf(filename);
 				if (cache_idx == -1)
 				{
-					detail = this.read_morefile_nae_from_web(this.dataGridView1[3, num].FormattedValue.ToString());
+					detail = this.read_morefile_nae_from_web(this.dataGridView1[3, row].FormattedValue.ToString());
 					if (detail == "ロ")
 					{
 						this.show_popup_message("웹으로 부터 정보를 읽어오는 데 실패했습니다. 인터넷 연결을 확인 후 다시 시도해 보세요.", kjuclass.Form1.image_selection.Error);
@@ -788,7 +788,7 @@ namespace dravalio.schoolmaster.month_gongmun
 						this.read_morefile_fromweb_name.RemoveAt(cache_idx);
 					}
 					string newnae = pop_input_gongmun.Done_nae;
-					this.edit_datagridview_gongmun(num, newnae);
+					this.edit_datagridview_gongmun(row, newnae);
 					this.inptu_more_files(pop_input_gongmun.Done_naemore);
 					this.input_up_filelist(pop_input_gongmun.Upload_files);
 					this.input_dell_files(pop_input_gongmun.Dell_files);
@@ -920,45 +920,45 @@ namespace dravalio.schoolmaster.month_gongmun
 
 		private void delete_select_item()
 		{
-			int num = this.dataGridView1.SelectedCells[0].RowIndex;
-			if (num == -1)
+			int row = this.dataGridView1.SelectedCells[0].RowIndex;
+			if (row == -1)
 			{
 				return;
 			}
-			string text = "";
+			string label = "";
 			if (this.headd == "◆" || this.headd == "☎" || this.headd == "★")
 			{
-				text = this.dataGridView1[0, num].FormattedValue.ToString() + "(" + this.dataGridView1[1, num].FormattedValue.ToString() + ")";
+				label = this.dataGridView1[0, row].FormattedValue.ToString() + "(" + this.dataGridView1[1, row].FormattedValue.ToString() + ")";
 			}
 			else if (this.headd == "♠")
 			{
-				text = this.dataGridView1[0, num].FormattedValue.ToString();
+				label = this.dataGridView1[0, row].FormattedValue.ToString();
 			}
 			else if (this.headd == "▶")
 			{
-				string kind = this.dataGridView1[1, num].FormattedValue.ToString();
+				string kind = this.dataGridView1[1, row].FormattedValue.ToString();
 				// Leave-type entries are confirmed as "name(type)". Other entries also show
 				// columns 2 and 3, as "name(type:destination,time)".
 				if (kind == "연가" || kind == "병가" || kind == "공가" || kind == "특별휴가" || kind.Contains("41조"))
 				{
-					text = this.dataGridView1[0, num].FormattedValue.ToString() + "(" + this.dataGridView1[1, num].FormattedValue.ToString() + ")";
+					label = this.dataGridView1[0, row].FormattedValue.ToString() + "(" + this.dataGridView1[1, row].FormattedValue.ToString() + ")";
 				}
 				else
 				{
-					text = string.Concat(new string[]
+					label = string.Concat(new string[]
 					{
-						this.dataGridView1[0, num].FormattedValue.ToString(),
+						this.dataGridView1[0, row].FormattedValue.ToString(),
 						"(",
-						this.dataGridView1[1, num].FormattedValue.ToString(),
+						this.dataGridView1[1, row].FormattedValue.ToString(),
 						":",
-						this.dataGridView1[2, num].FormattedValue.ToString(),
+						this.dataGridView1[2, row].FormattedValue.ToString(),
 						",",
-						this.dataGridView1[3, num].FormattedValue.ToString(),
+						this.dataGridView1[3, row].FormattedValue.ToString(),
 						")"
 					});
 				}
 			}
-			kjuclass.Form1 form = new kjuclass.Form1(2, true, "《 " + text + " 》" + "을 삭제하시겠습니까?  ", "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center)
+			kjuclass.Form1 form = new kjuclass.Form1(2, true, "《 " + label + " 》" + "을 삭제하시겠습니까?  ", "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center)
 			{
 				kju_margin_x = 20,
 				kju_image_view = true,
@@ -973,7 +973,7 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				if (this.headd == "◆" || this.headd == "☎" || this.headd == "★" || this.headd == "♠")
 				{
-					string filename = this.dataGridView1[3, num].FormattedValue.ToString();
+					string filename = this.dataGridView1[3, row].FormattedValue.ToString();
 					if (!this.dell_web_filelist.Contains(filename))
 					{
 						this.dell_web_filelist.Add(filename);
@@ -1050,7 +1050,7 @@ namespace dravalio.schoolmaster.month_gongmun
 						}
 					}
 				}
-				this.dataGridView1.Rows.RemoveAt(num);
+				this.dataGridView1.Rows.RemoveAt(row);
 				this.data_changed = true;
 				// Row indexes shift after RemoveAt, so the hover position is reset rather than
 				// left pointing at a different or missing cell.
@@ -1197,8 +1197,8 @@ namespace dravalio.schoolmaster.month_gongmun
 
 		private void view_select_item()
 		{
-			int num = this.dataGridView1.SelectedCells[0].RowIndex;
-			if (num == -1)
+			int row = this.dataGridView1.SelectedCells[0].RowIndex;
+			if (row == -1)
 			{
 				return;
 			}
@@ -1206,29 +1206,29 @@ namespace dravalio.schoolmaster.month_gongmun
 			{
 				return;
 			}
-			string text = "1";
+			string status = "1";
 			bool cached = false;
-			if (this.dataGridView1[2, num].FormattedValue.ToString() == "진행")
+			if (this.dataGridView1[2, row].FormattedValue.ToString() == "진행")
 			{
-				text = "0";
+				status = "0";
 			}
-			string filename = this.dataGridView1[3, num].FormattedValue.ToString();
+			string filename = this.dataGridView1[3, row].FormattedValue.ToString();
 			string record = string.Concat(new string[]
 			{
 				this.headd,
-				this.dataGridView1[0, num].FormattedValue.ToString(),
+				this.dataGridView1[0, row].FormattedValue.ToString(),
 				"コ",
-				this.dataGridView1[1, num].FormattedValue.ToString(),
+				this.dataGridView1[1, row].FormattedValue.ToString(),
 				"コ",
 				filename,
 				"コ",
-				text
+				status
 			});
 			string detail = "";
 			int cache_idx = this.read_morefile_fromweb_name.IndexOf(filename);
 			if (cache_idx == -1)
 			{
-				detail = this.read_morefile_nae_from_web(this.dataGridView1[3, num].FormattedValue.ToString());
+				detail = this.read_morefile_nae_from_web(this.dataGridView1[3, row].FormattedValue.ToString());
 			}
 			else
 			{
@@ -1258,7 +1258,7 @@ namespace dravalio.schoolmaster.month_gongmun
 					this.read_morefile_fromweb_name.RemoveAt(cache_idx);
 				}
 				string newnae = pop_input_gongmun_view.Done_nae;
-				this.edit_datagridview_gongmun(num, newnae);
+				this.edit_datagridview_gongmun(row, newnae);
 				this.input_up_filelist(pop_input_gongmun_view.Upload_files);
 				this.input_dell_files(pop_input_gongmun_view.Dell_files);
 				this.inptu_more_files(pop_input_gongmun_view.Done_naemore);
