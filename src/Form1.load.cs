@@ -69,7 +69,7 @@ namespace dravalio.schoolmaster.month_gongmun
 
 
             DateTime dt = DateTime.Today;
-            string thismonth = today_mm = dt.Month.ToString();
+            today_mm = dt.Month.ToString();
             string thisyear = dt.Year.ToString() + "년";
             if (thisyear != yundo && thisyear != yundo2)
             {
@@ -77,55 +77,55 @@ namespace dravalio.schoolmaster.month_gongmun
             }
             else
             {
-                if (thisyear == yundo && (thismonth == "1" || thismonth == "2"))
+                if (thisyear == yundo && (today_mm == "1" || today_mm == "2"))
                 {
                     comboBox1.SelectedIndex = 0;
                 }
-                else if (thismonth == "3")
+                else if (today_mm == "3")
                 {
                     comboBox1.SelectedIndex = 0;
                 }
-                else if (thismonth == "4")
+                else if (today_mm == "4")
                 {
                     comboBox1.SelectedIndex = 1;
                 }
-                else if (thismonth == "5")
+                else if (today_mm == "5")
                 {
                     comboBox1.SelectedIndex = 2;
                 }
-                else if (thismonth == "6")
+                else if (today_mm == "6")
                 {
                     comboBox1.SelectedIndex = 3;
                 }
-                else if (thismonth == "7")
+                else if (today_mm == "7")
                 {
                     comboBox1.SelectedIndex = 4;
                 }
-                else if (thismonth == "8")
+                else if (today_mm == "8")
                 {
                     comboBox1.SelectedIndex = 5;
                 }
-                else if (thismonth == "9")
+                else if (today_mm == "9")
                 {
                     comboBox1.SelectedIndex = 6;
                 }
-                else if (thismonth == "10")
+                else if (today_mm == "10")
                 {
                     comboBox1.SelectedIndex = 7;
                 }
-                else if (thismonth == "11")
+                else if (today_mm == "11")
                 {
                     comboBox1.SelectedIndex = 8;
                 }
-                else if (thismonth == "12")
+                else if (today_mm == "12")
                 {
                     comboBox1.SelectedIndex = 9;
                 }
-                else if (thismonth == "1")
+                else if (today_mm == "1")
                 {
                     comboBox1.SelectedIndex = 10;
                 }
-                else if (thismonth == "2")
+                else if (today_mm == "2")
                 {
                     comboBox1.SelectedIndex = 11;
                 }
