@@ -942,23 +942,23 @@ namespace dravalio.schoolmaster.month_gongmun
             {
                 return nownae;
             }
-            string[] webtok000 = webnae.Split(new char[] { 'ヲ' });
-            if (webtok000.Length < 3)
+            string[] web_parts = webnae.Split(new char[] { 'ヲ' });
+            if (web_parts.Length < 3)
             {
                 return nownae;
             }
-            string[] webtok111 = webtok000[2].Split(new char[] { 'レ' });
-            List<string> go_orig = new List<string>(webtok111);
+            string[] web_files = web_parts[2].Split(new char[] { 'レ' });
+            List<string> go_orig = new List<string>(web_files);
 
-            string[] nowtok000 = nownae.Split(new char[] { 'ヲ' });
-            if (nownae.Length < 3 || nowtok000.Length < 3)
+            string[] now_parts = nownae.Split(new char[] { 'ヲ' });
+            if (nownae.Length < 3 || now_parts.Length < 3)
             {
                 return webnae;
             }
-            string[] nowtok111 = nowtok000[2].Split(new char[] { 'レ' });
-            List<string> go_now = new List<string>(nowtok111);
+            string[] now_files = now_parts[2].Split(new char[] { 'レ' });
+            List<string> go_now = new List<string>(now_files);
 
-            foreach (string ii in webtok111)
+            foreach (string ii in web_files)
             {
                 // Attachments that are on the server but missing from the edit are kept, so
                 // another user's attachment survives this save. The exception is an attachment
@@ -976,19 +976,19 @@ namespace dravalio.schoolmaster.month_gongmun
                 }
             }
 
-            foreach (string ii in nowtok111)
+            foreach (string ii in now_files)
             {
                 // Attachments that are new in the edit are kept only if their web name is in the
                 // upload list. Otherwise they are dropped, so no item points to a file that was
                 // never uploaded.
                 if (ii.Contains("コ") && !go_orig.Contains(ii))
                 {
-                    string[] zz = ii.Split(new char[] { 'コ' });
+                    string[] file_pair = ii.Split(new char[] { 'コ' });
                     bool iscon = false;
                     foreach (string oo in upload_web_filelist)
                     {
-                        string[] yy = oo.Split(new char[] { 'コ' });
-                        if (zz[1] == yy[1])
+                        string[] upload_pair = oo.Split(new char[] { 'コ' });
+                        if (file_pair[1] == upload_pair[1])
                         {
                             iscon = true;
                             break;
@@ -1001,12 +1001,12 @@ namespace dravalio.schoolmaster.month_gongmun
                 }
             }
 
-            string conn_sang = nowtok000[0] + "ヲ"  + nowtok000[1] + "ヲ" ;
+            string conn_sang = now_parts[0] + "ヲ"  + now_parts[1] + "ヲ" ;
             // Users who do not own the document keep the server's header fields. Only their
             // attachment list and their own reply change.
             if (!boss)
             {
-                conn_sang = webtok000[0] + "ヲ" + webtok000[1] + "ヲ" ;
+                conn_sang = web_parts[0] + "ヲ" + web_parts[1] + "ヲ" ;
             }
 
             foreach (string ii in go_now)
@@ -1017,12 +1017,12 @@ namespace dravalio.schoolmaster.month_gongmun
 
             string conn_reply = "";
             List<string> go_reli = new List<string>();
-            if (webtok000.Length >= 4)
+            if (web_parts.Length >= 4)
             {
                 // Replies from the server are kept, except the current user's, which is replaced
                 // by the edited reply appended at the end. Each user therefore has at most one
                 // reply.
-                foreach (string oo in webtok000[3].Split(new char[] { 'レ' }))
+                foreach (string oo in web_parts[3].Split(new char[] { 'レ' }))
                 {
                     string[] reply_parts = oo.Split(new char[] { 'コ' });
                     if (this.username_hakban != reply_parts[0])
@@ -1031,9 +1031,9 @@ namespace dravalio.schoolmaster.month_gongmun
                     }
                 }
             }
-            if (nowtok000.Length >= 4)
+            if (now_parts.Length >= 4)
             {
-                go_reli.Add(nowtok000[3]);
+                go_reli.Add(now_parts[3]);
             }
             foreach (string ii in go_reli)
             {
